@@ -19,6 +19,7 @@ namespace Zalnovel
         //      - СтрокаПодключения - Параметр
 
         internal const string КОРНЕВОЙ_ЭЛЕМЕНТ = "Zalnovel"; // корневой элемент конфигурации приложения
+        internal const string ZALNOVEL = КОРНЕВОЙ_ЭЛЕМЕНТ;
 
         private НастройкиДизайнера дизайнер;
         private НастройкиПодключения подключение;

@@ -16,7 +16,12 @@ namespace Zalnovel.Архиватор {
             /// Numeric values may be stored in archives, so existing numbers must not change.
             /// </summary>
             GZip = 1,
-            Deflate = 2
+            Deflate = 2,
+            /// <summary>
+            /// Формат сжатия по умолчанию (архивы читаются только как GZip)
+            /// </summary>
+            ФОРМАТСЖАТИЯ = GZip,
+            ДвоичныйАлгоритм = GZip
         }
     }
 

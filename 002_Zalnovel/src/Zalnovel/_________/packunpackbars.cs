@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
-using Константы;
+using static Zalnovel.Архиватор.Константы;
 using MineVo;
 
 namespace Zalnovel.Архиватор
@@ -23,7 +23,7 @@ namespace Zalnovel.Архиватор
 		/// <param name="ПутьКАрхиву">Путь к файлу архива</param>
 		/// <param name="архив">Описание архива / текущий архив</param>
 		/// <param name="ТипАлгоритма">Алгоритм для упаковки / GZip, Deflate</param>
-		public void Упаковать(string ПутьКАрхиву, БарсАрхив архив, Алгоритм ТипАлгоритма)
+		public void Упаковать(string ПутьКАрхиву, БарсАрхив архив, Алгоритм ТипАлгоритма = Алгоритм.GZip)
 		{
 			System.IO.FileStream Поток = new System.IO.FileStream(ПутьКАрхиву, FileMode.Create);
 			Упаковать(Поток, архив, ТипАлгоритма);
