@@ -250,12 +250,13 @@ namespace Zalnovel
                             else
                             {
                                 // A name with no matching folder gets a fresh object, capitalised
-                                // the same way as folder names.
+                                // the same way as folder names, and joins the list.
                                 НастройкаКомпонента = new НастройкиПапокРасположения.НастройкаКомпонентаСистемы();
                                 НастройкаКомпонента.Имя = xn.InnerText.Trim();
                                 НастройкаКомпонента.Имя = НастройкаКомпонента.Имя.Substring(0, 1).ToUpper() +
                                                     НастройкаКомпонента.Имя.Substring(1);
                                 НастройкаКомпонента.Тип = НастройкиПапокРасположения.ТипКомпонентаСистемы.Компилируемый;
+                                результат.Add(НастройкаКомпонента);
                             }
                             //Если заданы дополниельные параметры - корректируем
                             foreach (System.Xml.XmlAttribute ap in xn.Attributes)
