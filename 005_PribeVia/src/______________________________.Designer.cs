@@ -1,6 +1,6 @@
 namespace PribeVia
 {
-    partial class ФормаПросмотраФайловОбновления
+    partial class ФормаПросмотраФайлаОбновления
     {
         /// <summary>
         /// Required designer variable.
@@ -28,7 +28,7 @@ namespace PribeVia
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ФормаПросмотраФайловОбновления));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ФормаПросмотраФайлаОбновления));
             this.panelControl1 = new DevExpress.XtraEditors.PanelControl();
             this.кнопкаОтменить = new DevExpress.XtraEditors.SimpleButton();
             this.кнопкаВыбрать = new DevExpress.XtraEditors.SimpleButton();

@@ -7,12 +7,29 @@ using Оракл = Oracle.DataAccess.Client;
 
 namespace PribeVia
 {
-    public partial class ФормаПросмотраФайловОбновления : DevExpress.XtraEditors.XtraForm
+    public partial class ФормаПросмотраФайлаОбновления : DevExpress.XtraEditors.XtraForm
     {
         List<БарсАрхив> списокАрхивов;
         ПанельИнформацияОАрхиве панельСПодробнымОписаниемфайла;
 
-        public ФормаПросмотраФайловОбновления()
+        /// <summary>
+        /// Соединение, через которое обновляется схема
+        /// </summary>
+        public Оракл.OracleConnection Соединение { get; set; }
+        /// <summary>
+        /// Обновляемая схема
+        /// </summary>
+        public PribeVia.БазовыеКлассы.РабочаяСхема СхемаОбновления { get; set; }
+        /// <summary>
+        /// Закрывать форму после установки обновления
+        /// </summary>
+        public Boolean ЗакрыватьФорму { get; set; }
+        /// <summary>
+        /// Показывать форму индикатора обновления
+        /// </summary>
+        public Boolean ПоказыватьФормуОбновления { get; set; }
+
+        public ФормаПросмотраФайлаОбновления()
         {
             InitializeComponent();
 
