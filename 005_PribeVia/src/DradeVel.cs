@@ -76,7 +76,7 @@ namespace PribeVia
                             // The archive is built from the folder that holds the chosen launcher
                             // executable. Only the folder is used; the chosen file name matters
                             // only for reading the version.
-                            файлДляВставкиНаСервер = ПолучитьСписокДоступныхФайловИВыполнитьАрхивацию(openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\")), "", "");
+                            файлДляВставкиНаСервер = ПолучитьСписокДоступныхФайловИВыполнитьАрхивацию(openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf(Path.DirectorySeparatorChar)), "", "");
                             using (OracleCommand комманда = соединение.CreateCommand())
                             {
                                 try
@@ -154,7 +154,7 @@ namespace PribeVia
                         Refresh();
                         if (openFileDialog.OpenFile() != null)
                         {
-                            файлДляВставкиНаСервер = ПолучитьСписокДоступныхФайловИВыполнитьАрхивацию(openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\")), "", "");
+                            файлДляВставкиНаСервер = ПолучитьСписокДоступныхФайловИВыполнитьАрхивацию(openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf(Path.DirectorySeparatorChar)), "", "");
                             using (OracleCommand комманда = соединение.CreateCommand())
                             {
                                 try

@@ -170,7 +170,7 @@ namespace PribeVia
             // gridColumn3
             // 
             this.gridColumn3.Caption = "Сервер";
-            this.gridColumn3.FieldName = "Сервер";
+            this.gridColumn3.FieldName = "Хост";
             this.gridColumn3.Name = "gridColumn3";
             this.gridColumn3.Visible = true;
             this.gridColumn3.VisibleIndex = 3;
@@ -385,7 +385,7 @@ namespace PribeVia
             // 
             this.навРес.Caption = "Эталонный Стартер Орион";
             this.навРес.Name = "навРес";
-            this.навРес.SmallImage = global::PribeVia.Properties.Resources.IxneTo;
+            this.навРес.SmallImage = global::PribeVia.Properties.Resources.ИконкаБарсСтарт;
             this.навРес.LinkClicked += new DevExpress.XtraNavBar.NavBarLinkEventHandler(this.навРес_LinkClicked);
             // 
             // навОбновить

@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using MineVo.Перемещение;
 
 using Oracle.DataAccess.Client;
 
@@ -15,8 +14,7 @@ using DevExpress.Data.Helpers;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using PribeVia.БазовыеКлассы;
-using НастройкаЛейки = Лейка.Настройки;
-using ЛокализацияПриложений;
+using НастройкаЛейки = PribeVia.НастройкаЛейки;
 
 #endregion
 namespace PribeVia
@@ -106,7 +104,7 @@ namespace PribeVia
             using (OracleCommand команда = соединение.CreateCommand())
             {
                 МенеджерПользователей менеджерПользователей = new МенеджерПользователей(соединение);
-                менеджерПользователей.LorneDor();
+                менеджерПользователей.ПроверитьСуществованиеПользователяБарс();
                 команда.CommandText = "select * from belvinix.belvinix_registry t";
                 рабочиеСхемы = new List<РабочаяСхема>();
                 using (OracleDataReader считыватель = команда.ExecuteReader())
