@@ -294,8 +294,8 @@ namespace PribeVia
         /// <param name="ПутьККлиенту"></param>
         public bool ОбновитьСхему(String ПутьККлиенту)
         {
-            // Unlike ОбновитьСхемуИзФайлаОбновления, no update file is given. ОбновлениеКлиента
-            // picks the version itself.
+            // Unlike ОбновитьСхемуИзФайлаОбновления, no update file is given: the schema is updated
+            // from the client folder as it stands.
             if (String.IsNullOrEmpty(ПутьККлиенту))
             {
                 Ошибки.Add("Необходимо указать путь к клиенту");

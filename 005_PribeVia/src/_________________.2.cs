@@ -41,6 +41,8 @@ namespace PribeVia
 
         public ОбновлениеКлиента()
         {
+            // Возможность обновления решают условия setup.xml из папки клиента
+            ПриПроверкеВозможностиОбновления += Ограничения.ПроксиМенеджерПроверкиОграничений.ПроверитьВозможностьОбновления;
         }
 
         /// <summary>
@@ -118,8 +120,8 @@ namespace PribeVia
         }
 
         /// <summary>
-        /// Обновление must be set, because its Название names the schema. Connection settings come
-        /// from Приложение.zalnovel in the client folder.
+        /// Without Обновление the schema is named after the application in Приложение.zalnovel.
+        /// Connection settings come from Приложение.zalnovel in the client folder.
         /// </summary>
         public void ОбновитьСхему(String ПутьККлиенту)
         {
@@ -131,7 +133,7 @@ namespace PribeVia
             //Входные данные для обновления схемы
             БазовыеКлассы.РабочаяСхема обновляемаяСхема = new БазовыеКлассы.РабочаяСхема();
             обновляемаяСхема.ПапкаСИсходниками = Path.Combine(ПутьККлиенту, "Сервер\\ИсходныеТексты\\");
-            обновляемаяСхема.Название = обновление.Название;
+            обновляемаяСхема.Название = обновление != null ? обновление.Название : бмк.Дизайнер.НазваниеПриложения;
             обновляемаяСхема.Схема = бмк.Подключение.ИмяПользователя;
             обновляемаяСхема.Пароль = бмк.Подключение.Пароль;
             Int32 номерПорта;
@@ -211,14 +213,14 @@ namespace PribeVia
                 }
 
                 // On cancel the clean-up runs again and removes the same kinds of files it removed
-                // before unpacking.
+                // before unpacking (with no archive there was none).
                 if (ПриПроверкеВозможностиОбновления == null ||
                     !ПриПроверкеВозможностиОбновления(ПутьККлиенту, соединение, обновляемаяСхема))
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("Обновление серверной части приложения отменено.", "Обновление схемы",
                            MessageBoxButtons.OK, MessageBoxIcon.Information);                    
 
-                    ПодготовитьКаталогКлиентскойЧасти(ПутьККлиенту);
+                    if (обновление != null) ПодготовитьКаталогКлиентскойЧасти(ПутьККлиенту);
                     return;
                 }
             
@@ -252,7 +254,7 @@ namespace PribeVia
                         ПриИзмененииЭтапаОбновленияБД(ЭтапОбновленияБД.ПроливкаСхемы, -1);
                     }
                 };
-                обновляемаяСхема.ПролитьСхему(соединение, ПутьККлиенту, обновление.ТипОбновления);
+                обновляемаяСхема.ПролитьСхему(соединение, ПутьККлиенту, обновление != null ? обновление.ТипОбновления : БазовыеКлассы.ТипОбновления.Обновление);
 
                 DevExpress.XtraEditors.XtraMessageBox.Show("Обновление серверной части приложения успешно завершено.", "Обновление схемы",
                           MessageBoxButtons.OK, MessageBoxIcon.Information);

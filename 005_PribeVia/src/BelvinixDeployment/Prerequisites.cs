@@ -21,7 +21,6 @@ namespace BelvinixDeployment.Prerequisites
     [Serializable]
     public class PrerequisiteCheckResult
     {
-        public PrerequisiteCondition Condition { get; set; }
         public bool Passed { get; set; }
         public string Message { get; set; }
     }
