@@ -6,9 +6,9 @@ namespace Oracle.DataAccess.Client
     /// </summary>
     public enum OracleDbType
     {
-        Blob = 102,
-        Date = 106,
-        Long = 109,
-        Varchar2 = 126
+        Blob,
+        Date,
+        Long,
+        Varchar2
     }
 }
