@@ -37,6 +37,7 @@ namespace DevExpress.XtraBelvinix.Customization
             tpOptions = new TabPage("Options");
             tabControl.TabPages.AddRange(new[] { tpToolbars, tpCommands, tpOptions });
             btClose = Кнопка(this, "Close", 292, 296, 80);
+            btClose.Click += (s, e) => { if (FindForm() != null) FindForm().Close(); };
 
             lbToolbarCaption = Надпись(tpToolbars, "Toolbars:", 8, 8);
             toolBelvinixList = Список(tpToolbars, 8, 26, 220, 180);
