@@ -116,10 +116,21 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public class ButtonEdit : TextBox
+    /// <summary>Поле ввода с кнопками справа.</summary>
+    public class ButtonEdit : UserControl
     {
+        private readonly TextBox поле = new TextBox();
+
+        public ButtonEdit()
+        {
+            поле.Dock = DockStyle.Fill;
+            Controls.Add(поле);
+        }
+
         public RepositoryItemButtonEdit Properties { get; } = new RepositoryItemButtonEdit();
         public event ButtonPressedEventHandler ButtonClick;
+
+        public override string Text { get { return поле.Text; } set { поле.Text = value; } }
 
         /// <summary>Кнопки из Properties.Buttons встают у правого края поля.</summary>
         protected override void OnCreateControl()
@@ -128,13 +139,15 @@ namespace DevExpress.XtraEditors
             foreach (EditorButton описание in Properties.Buttons)
             {
                 Button кнопка = new Button();
-                кнопка.Text = описание.Kind == ButtonPredefines.Down ? "▼" : "...";
+                кнопка.Text = описание.Kind == ButtonPredefines.Down ? "▼" : "…";
+                кнопка.Padding = Padding.Empty;
+                кнопка.Font = new Font(Font.FontFamily, 7f);
                 кнопка.Dock = DockStyle.Right;
-                кнопка.Width = 22;
-                кнопка.Cursor = Cursors.Default;
+                кнопка.Width = 24;
                 кнопка.Click += (s, e) => { if (ButtonClick != null) ButtonClick(this, new ButtonPressedEventArgs()); };
                 Controls.Add(кнопка);
             }
+            поле.BringToFront();
         }
     }
 

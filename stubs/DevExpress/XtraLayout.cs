@@ -12,9 +12,11 @@ namespace DevExpress.XtraLayout
     {
         public LayoutControlGroup Root { get; set; }
 
-        protected override void OnCreateControl()
+        void ISupportInitialize.BeginInit() { }
+
+        /// <summary>Надписи ставятся до масштабирования формы, чтобы масштабироваться вместе с полями.</summary>
+        void ISupportInitialize.EndInit()
         {
-            base.OnCreateControl();
             if (Root == null) return;
             foreach (BaseLayoutItem элемент in Root.Items)
             {
@@ -23,15 +25,11 @@ namespace DevExpress.XtraLayout
                 Control поле = сЭлементом.Control;
                 Label надпись = new Label();
                 надпись.Text = сЭлементом.Text;
-                надпись.TextAlign = ContentAlignment.MiddleLeft;
-                надпись.Size = сЭлементом.TextSize;
-                надпись.Location = new Point(сЭлементом.Location.X + 5, поле.Top + (поле.Height - надпись.Height) / 2);
+                надпись.AutoSize = true;
+                надпись.Location = new Point(сЭлементом.Location.X + 5, поле.Top + (поле.Height - надпись.PreferredHeight) / 2);
                 Controls.Add(надпись);
             }
         }
-
-        void ISupportInitialize.BeginInit() { }
-        void ISupportInitialize.EndInit() { }
     }
 
     public abstract class BaseLayoutItem : ISupportInitialize

@@ -56,11 +56,9 @@ namespace DevExpress.XtraNavBar
                     NavBarItem элемент = связь.Item;
                     LinkLabel ссылка = new LinkLabel();
                     ссылка.Text = элемент.Caption;
-                    ссылка.Image = элемент.SmallImage;
-                    ссылка.ImageAlign = ContentAlignment.MiddleLeft;
                     ссылка.TextAlign = ContentAlignment.MiddleLeft;
-                    ссылка.Padding = new Padding(элемент.SmallImage == null ? 8 : 22, 0, 0, 0);
-                    ссылка.Size = new Size(ширина, 22);
+                    ссылка.Margin = new Padding(12, 0, 0, 0);
+                    ссылка.Size = new Size(ширина - 12, 22);
                     ссылка.LinkClicked += (s, e) => элемент.Нажать(связь);
                     if (элемент.Hint != null) подсказки.SetToolTip(ссылка, элемент.Hint);
                     Controls.Add(ссылка);
