@@ -60,7 +60,7 @@ namespace Tests
 
         /// <summary>
         /// Выполняет действие окна; появляющиеся модальные окна обрабатываются шагами по очереди
-        /// (шаг берет верхнее модальное окно и говорит, обработал ли он его)
+        /// (шаг берет верхнее модальное окно своего потока и говорит, обработал ли он его)
         /// </summary>
         static void СДиалогами(Action действие, params Func<Form, bool>[] шаги)
         {
@@ -69,7 +69,7 @@ namespace Tests
             {
                 таймер.Tick += (s, e) =>
                 {
-                    Form верхнее = Application.OpenForms.Cast<Form>().LastOrDefault(ф => ф.Modal && ф.Visible);
+                    Form верхнее = Application.OpenForms.Cast<Form>().LastOrDefault(ф => ф.Modal && ф.Visible && !ф.InvokeRequired);
                     if (верхнее != null && очередь.Count > 0 && очередь.Peek()(верхнее))
                         очередь.Dequeue();
                 };

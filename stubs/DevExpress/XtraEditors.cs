@@ -124,6 +124,7 @@ namespace DevExpress.XtraEditors
         public ButtonEdit()
         {
             поле.Dock = DockStyle.Fill;
+            поле.TextChanged += (s, e) => OnTextChanged(e);
             Controls.Add(поле);
         }
 
