@@ -51,7 +51,10 @@ namespace Oracle.DataAccess.Client
         // Системные привилегии и права на пакеты SYS, которым в PostgreSQL нет соответствия
         private static readonly Regex ПраваБезСоответствия = new Regex(@"^\s*grant\s+(?:create\s+\w+|\w+\s+on\s+sys\.[\w$#]+)\s+to\s+" + Имя + @"\s*$", Опции);
 
-        private static readonly Regex ХвостУдаления = new Regex(@"^(\s*drop\s+\w+\s+\S+?)(?:\s+cascade\s+constraints)?(?:\s+purge)?(?:\s+force)?\s*$", Опции);
+        // cascade constraints - cascade: вместе с таблицей уходят ссылки на неё (и зависящие представления)
+        private static readonly Regex ХвостУдаления = new Regex(@"^(\s*drop\s+\w+\s+(?:if\s+exists\s+)?\S+?)(\s+cascade)?(?:\s+constraints)?(?:\s+purge)?(?:\s+force)?\s*$", Опции);
+
+        private static readonly Regex НачалоУдаления = new Regex(@"^\s*drop\s+\w+\s+", Опции);
 
         private static readonly Regex Кавычки = new Regex(@"'(?:[^']|'')*'|""[^""]*""|[^'""]+", Опции);
 
@@ -164,7 +167,8 @@ namespace Oracle.DataAccess.Client
                 int столбец = Array.FindIndex(курсор.Имена, имя => string.Equals(имя, процедура[2], StringComparison.OrdinalIgnoreCase));
                 foreach (object[] строка in курсор.Строки)
                 {
-                    Выполнить(соединение, Convert.ToString(строка[столбец]), new object[0], CommandType.Text);
+                    // объект, уже удалённый каскадом вместе с таблицей, пропускается (в Oracle он остался бы недействительным и удалился бы здесь)
+                    Выполнить(соединение, НачалоУдаления.Replace(Convert.ToString(строка[столбец]), "$0if exists "), new object[0], CommandType.Text);
                 }
             }
             finally
@@ -200,7 +204,7 @@ namespace Oracle.DataAccess.Client
 
                 return s;
             });
-            return ХвостУдаления.Replace(результат, "$1");
+            return ХвостУдаления.Replace(результат, "$1$2");
         }
 
         /// <summary>
