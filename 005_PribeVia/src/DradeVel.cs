@@ -416,21 +416,13 @@ namespace PribeVia
         }
 
         /// <summary>
-        /// The handler flips Checked itself before asking for confirmation. If the administrator
+        /// The click has already flipped Checked when this handler runs. If the administrator
         /// answers No, it flips the box back, so the box only stays changed when the update is
         /// confirmed.
         /// </summary>
         private void НеИспользуется_Click(object sender, EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            if (НеИспользуется.Checked) //выполняем если сейчас checked нажата (true)
-            {
-                НеИспользуется.Checked = false;
-            }
-            else // выполняем если нажата сейчас НЕ checked (false)
-            {
-                НеИспользуется.Checked = true;
-            }
             // No database write is made when no package is stored. In that state the checkbox is
             // also disabled by ПроверитьНаличиеЭталонногоДистрибутива.
             if (!отсутствуетДистрибутив)
@@ -438,7 +430,7 @@ namespace PribeVia
                 if (XtraMessageBox.Show("Вы действительно хотите изменить статус использования эталонного дистрибутива версии " + txtТекущаяВерсия.Text + "?", "Изменение статуса использования эталонного дистрибутива", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     Refresh();
-                    // Checked here is the new state after the flip above. Checked is written as
+                    // Checked here is the new state after the click. Checked is written as
                     // NOT_USED = 0 and unchecked as 1, matching how the value is read back on
                     // load.
                     if (НеИспользуется.Checked) //выполняем если будет checked (true)

@@ -65,7 +65,9 @@ namespace Oracle.DataAccess.Client
             { "varchar", new Regex(@"\bvarchar2\b", RegexOptions.IgnoreCase) },
             { "bytea", new Regex(@"\bblob\b", RegexOptions.IgnoreCase) },
             { "numeric", new Regex(@"\bnumber\b", RegexOptions.IgnoreCase) },
-            { "localtimestamp(0)", new Regex(@"\bsysdate\b", RegexOptions.IgnoreCase) }
+            { "localtimestamp(0)", new Regex(@"\bsysdate\b", RegexOptions.IgnoreCase) },
+            // DATE в Oracle хранит и время до секунды
+            { "timestamp(0)", new Regex(@"\bdate\b", RegexOptions.IgnoreCase) }
         };
 
         // Процедуры clear_user: имя -> схема, запрос курсора, столбец с оператором
