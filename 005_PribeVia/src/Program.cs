@@ -23,14 +23,14 @@ namespace PribeVia
         [STAThread]
         static int Main(string[] args)
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             if (args.Length == 1)
             {
                 XmlDocument скрипт = new XmlDocument();
                 скрипт.Load(args[0]);
                 return new МенеджерСхем().ВыполнитьСкрипт(скрипт) ? 0 : 1;
             }
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new ФормаУправлениеСхемами());
             return 0;
         }
