@@ -75,7 +75,7 @@ namespace PribeVia
                 return;
             }
 
-            String[] списокФайлов = System.IO.Directory.GetFiles(каталог, "*.BP2", System.IO.SearchOption.TopDirectoryOnly);
+            String[] списокФайлов = System.IO.Directory.GetFiles(каталог, "*.bp2", System.IO.SearchOption.TopDirectoryOnly);
 
             if (списокФайлов.Length == 0)
             {

@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using BelvinixDeployment.Domain;
+using BelvinixDeployment.Prerequisites;
+using DevExpress.XtraEditors;
+using Oracle.DataAccess.Client;
+using PribeVia;
+using PribeVia.БазовыеКлассы;
+using PribeVia.Ограничения;
+using VelroNo;
+using Xunit;
+using Тип = VelroNo.ПараметрыИнсталятора.Тип;
+
+namespace Tests
+{
+    /// <summary>
+    /// Обработчик условия "Схема" для setup.xml: обновление только для названной схемы
+    /// </summary>
+    public class ПроверкаСхемы : IPrerequisiteChecker
+    {
+        public PrerequisiteCheckResult Check(PrerequisiteCondition условие, InstallationDescription описание)
+        {
+            if (условие.Prerequisite != "Схема") return null;
+            return new PrerequisiteCheckResult { Passed = описание.Schema == условие.Value, Message = "ставится в " + описание.Schema };
+        }
+    }
+
+    /// <summary>
+    /// Менеджер схем (005): установка обновлений, приложений, экспорт/импорт, фасад (J20-J24)
+    /// на заглушке сервера БД и заменителе клиента БарсКлиент.exe
+    /// </summary>
+    public class ОбновлениеTests : IDisposable
+    {
+        static readonly string Сборки = AppDomain.CurrentDomain.BaseDirectory;
+        readonly string папка = Path.Combine(Path.GetTempPath(), "обновление_" + Guid.NewGuid().ToString("N"));
+        readonly string клиент, архивы, текущийКаталог = Directory.GetCurrentDirectory();
+        readonly OracleConnection sys = new OracleConnection("Data Source=127.0.0.1:1521/xe;User Id=SYS;DBA Privilege=SYSDBA;Password="
+            + (Environment.GetEnvironmentVariable("ORACLE_STANDIN_SYS_PASSWORD") ?? "sys"));
+        readonly РабочаяСхема схема = new РабочаяСхема { Схема = "UPD" + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper(), Пароль = "p1", Название = "Учет" };
+
+        public ОбновлениеTests()
+        {
+            клиент = Path.Combine(папка, "Клиент");
+            архивы = Path.Combine(папка, "Архивы");
+            Файл("v1", клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Баланс.xml");
+            Файл("<Версия><Основная>1.0</Основная></Версия>", клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Версия.Zalnovel");
+            File.Copy(Path.Combine(Сборки, "БарсКлиент.exe"), Path.Combine(клиент, "БарсКлиент.exe"));
+            Directory.CreateDirectory(архивы);
+            sys.Open();
+            new МенеджерПользователей(sys).ПроверитьСуществованиеПользователяБарс();
+            схема.Сохранить(true, sys, false);
+            Приложение(клиент, схема.Схема);
+        }
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(текущийКаталог);
+            схема.Удалить(sys);
+            Выполнить(УдалитьПользователя, схема.Схема);
+            sys.Close();
+            Directory.Delete(папка, true);
+        }
+
+        const string УдалитьПользователя = "begin execute immediate 'drop user ' || dbms_assert.simple_sql_name(:u) || ' CASCADE'; end;";
+
+        static string Файл(string текст, params string[] части)
+        {
+            string путь = Path.Combine(части);
+            Directory.CreateDirectory(Path.GetDirectoryName(путь));
+            File.WriteAllText(путь, текст);
+            return Path.GetDirectoryName(путь);
+        }
+
+        void Приложение(string каталог, string пользователь)
+        {
+            var настройки = new Zalnovel.DormeRix(Path.Combine(каталог, "Приложение.zalnovel"));
+            настройки.Подключение.Сервер = "127.0.0.1";
+            настройки.Подключение.Порт = "1521";
+            настройки.Подключение.БД = "xe";
+            настройки.Подключение.ИмяПользователя = пользователь;
+            настройки.Подключение.Пароль = "p1";
+            настройки.Сохранить();
+        }
+
+        /// <summary>Архив утилиты сборки (004) в папке архивов: исходники "Отчеты" и программа "Клиент"</summary>
+        string Архив(string имя, Тип тип, string версия, string минимальная, string исходники = null)
+        {
+            var параметры = new ПараметрыИнсталятора { ИмяПроекта = "Учет", ТипСборки = тип, Описание = имя };
+            параметры.Модули.Add(new ПараметрыМодуля { Название = "Отчеты", ТипМодуля = ТипМодуля.Исходники, ПутьКИсходникам = исходники ?? Файл("v2", папка, имя, "Баланс.xml"),
+                СтаршаяВерсия = версия.Split('.')[0], МладшаяВерсия = версия.Split('.')[1], МинимальноДопустимаяВерсия = минимальная });
+            параметры.Модули.Add(new ПараметрыМодуля { Название = "Клиент", ПутьКИсходникам = клиент, МаскаФайлов = "*.exe", ТолькоТекущаяПапка = true,
+                ТипМодуля = тип == Тип.Шаблон ? ТипМодуля.ОбщийМодуль : ТипМодуля.ФайлыПоМаске, СтаршаяВерсия = "1", МладшаяВерсия = "0" });
+            string путь = Path.Combine(архивы, имя + ".bp2");
+            параметры.СформироватьОбновление(путь);
+            return путь;
+        }
+
+        void Выполнить(string текст, string значение)
+        {
+            using (OracleCommand команда = sys.CreateCommand())
+            {
+                команда.CommandText = текст;
+                команда.Parameters.Add("u", значение);
+                команда.ExecuteNonQuery();
+            }
+        }
+
+        List<string> Строки(string запрос)
+        {
+            var строки = new List<string>();
+            using (OracleCommand команда = sys.CreateCommand())
+            {
+                команда.CommandText = запрос;
+                using (OracleDataReader читатель = команда.ExecuteReader())
+                    while (читатель.Read()) строки.Add(Convert.ToString(читатель[0]));
+            }
+            return строки;
+        }
+
+        static T Поле<T>(object объект, string имя)
+        {
+            return (T)объект.GetType().GetField(имя, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(объект);
+        }
+
+        static IEnumerable<Control> Все(Control контейнер)
+        {
+            return контейнер.Controls.Cast<Control>().SelectMany(к => new[] { к }.Concat(Все(к)));
+        }
+
+        static void Нажать(Control форма, string текст)
+        {
+            Все(форма).OfType<SimpleButton>().Single(к => к.Text == текст).PerformClick();
+        }
+
+        /// <summary>
+        /// Выполняет действие; первое модальное окно, кроме сообщений, отдается шагу, окна
+        /// сообщений закрываются, их тексты возвращаются
+        /// </summary>
+        static List<string> СОкнами(Action действие, Action<Form> шаг = null)
+        {
+            var сообщения = new List<string>();
+            using (var таймер = new Timer { Interval = 50 })
+            {
+                таймер.Tick += (s, e) =>
+                {
+                    foreach (Form окно in Application.OpenForms.Cast<Form>().Where(ф => ф.Modal && ф.Visible).ToList())
+                    {
+                        FieldInfo текст = окно.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (текст != null || окно is СообщениеОбОшибке)
+                        {
+                            сообщения.Add(текст != null ? (string)текст.GetValue(окно) : ((СообщениеОбОшибке)окно).Сообщение);
+                            окно.Close();
+                        }
+                        else if (шаг != null)
+                        {
+                            // шаг идет вне обработчика таймера: таймер не срабатывает, пока обработчик не вернется
+                            окно.BeginInvoke(шаг, окно);
+                            шаг = null;
+                        }
+                    }
+                };
+                таймер.Start();
+                действие();
+            }
+            return сообщения;
+        }
+
+        static readonly string Клиент = Path.DirectorySeparatorChar + "БарсКлиент.exe";
+        const string Успешно = "Обновление серверной части приложения успешно завершено.";
+
+        [Fact]
+        public void J20_УстановкаОбновленияИзФайлаВОкне()
+        {
+            Архив("Обновление", Тип.Обновление, "1.1", "1.0");
+            var форма = new ФормаПросмотраФайлаОбновления { Соединение = sys, СхемаОбновления = схема, ПоказыватьФормуОбновления = true };
+            ПанельИнформацияОАрхиве панель = Поле<ПанельИнформацияОАрхиве>(форма, "панельСПодробнымОписаниемфайла");
+            string версияУКлиента = null;
+            var сообщения = СОкнами(() => форма.ShowDialog(), ф =>
+            {
+                Поле<ButtonEdit>(ф, "полеПутьККлиенту").Text = клиент;
+                ф.GetType().GetMethod("ВыбратьКаталог", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ф, new object[] { архивы });
+                версияУКлиента = панель.Обновление.ВерсииМодулейУКлиента["Отчеты"].ToString();
+                Нажать(ф, "Выбрать");
+                ф.Close();
+            });
+            Assert.Equal("1.0.0.0", версияУКлиента);
+            Assert.Equal(new[] { Успешно }, сообщения);
+            Assert.Equal("v2", File.ReadAllText(Path.Combine(клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Баланс.xml")));
+            Assert.Contains("1.1", File.ReadAllText(Path.Combine(клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Версия.Zalnovel")));
+            Assert.Equal(new[] { Клиент }, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
+        }
+
+        [Fact]
+        public void J21_ОбновлениеПоКлиентскойЧасти()
+        {
+            var сообщения = СОкнами(() => ФормаУстановкиОбновления.ПролитьСхему(sys, схема), ф =>
+            {
+                ((ФормаУстановкиОбновления)ф).ПутьККлиенту = клиент;
+                Нажать(ф, "Обновить");
+            });
+            Assert.Equal(new[] { Успешно }, сообщения);
+            Assert.Equal(new[] { Клиент }, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
+        }
+
+        [Fact]
+        public void J22_УстановкаПриложенияИзШаблона()
+        {
+            string шаблон = Архив("Шаблон", Тип.Шаблон, "1.0", "0.0");
+            string проект = Path.Combine(папка, "Проект"), имя = схема.Схема + "N";
+            try
+            {
+                // как пункт окна "Установить приложение": с соединением окна
+                var менеджер = new МенеджерСхем();
+                bool установлено = false;
+                var сообщения = СОкнами(() => установлено = менеджер.УстановитьПриложение(шаблон, sys), ф =>
+                {
+                    var форма = (ФормаУстановкиПриложения)ф;
+                    Assert.Equal(шаблон, форма.ПутьКШаблону);
+                    форма.ИмяСхемы = имя;
+                    форма.Пароль = "p1";
+                    форма.ПутьКПроекту = проект;
+                    Нажать(ф, "ОК");
+                });
+                Assert.Equal(new[] { Успешно }, сообщения.Concat(менеджер.Ошибки));
+                Assert.True(установлено);
+                Assert.Equal(new[] { "Учет" }, Строки("select project from belvinix.belvinix_registry where username = '" + имя + "'"));
+                var настройки = new Zalnovel.DormeRix(Path.Combine(проект, "Приложение.zalnovel"));
+                Assert.Equal(имя, настройки.Подключение.ИмяПользователя);
+                Assert.True(File.Exists(Path.Combine(проект, "Сервер", "ИсходныеТексты", "Отчеты", "Баланс.xml")));
+                Assert.Equal(new[] { Клиент }, Строки("select file_path from " + имя + ".belvinix_source"));
+            }
+            finally
+            {
+                Выполнить("delete from belvinix.belvinix_registry where username = :u", имя);
+                Выполнить(УдалитьПользователя, имя);
+            }
+        }
+
+        [Fact]
+        public void J23_ЭкспортОчисткаИмпорт()
+        {
+            string инструменты = Path.GetFullPath(Path.Combine(Сборки, "..", "..", "..", "..", "stubs", "oracle-tools"));
+            Environment.SetEnvironmentVariable("PATH", инструменты + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            using (var владелец = new OracleConnection("Data Source=127.0.0.1:1521/xe;User Id=" + схема.Схема + ";Password=p1"))
+            using (OracleCommand команда = владелец.CreateCommand())
+            {
+                владелец.Open();
+                команда.CommandText = "create table accounts (num number)";
+                команда.ExecuteNonQuery();
+                команда.CommandText = "insert into accounts values (7)";
+                команда.ExecuteNonQuery();
+            }
+            Assert.Equal(0, new ФормаЭкспортИмпорт(схема, true).Выполнить());
+            схема.ОчиститьСхему(sys);
+            Assert.Empty(Строки("select table_name from all_tables where owner = '" + схема.Схема + "'"));
+            Assert.Equal(0, new ФормаЭкспортИмпорт(схема, false).Выполнить());
+            Assert.Equal(new[] { "7" }, Строки("select num from " + схема.Схема + ".accounts"));
+        }
+
+        [Fact]
+        public void J24_ФасадИзСкриптаИНапрямую()
+        {
+            string файл = Архив("Обновление", Тип.Обновление, "1.1", "1.0");
+            var менеджер = new МенеджерСхем();
+            Assert.Equal(new[] { Успешно, Успешно }, СОкнами(() =>
+            {
+                Assert.True(менеджер.ОбновитьСхемуИзФайлаОбновления(клиент, файл));
+                Assert.True(менеджер.ОбновитьСхему(клиент));
+            }));
+            Assert.Equal("v2", File.ReadAllText(Path.Combine(клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Баланс.xml")));
+            Assert.Equal(new[] { Клиент }, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
+
+            // скрипт без окон: обновление структуры, затем метод без пути к файлу обновления
+            string скрипт = Path.Combine(папка, "скрипт.xml");
+            File.WriteAllText(скрипт, "<Скрипт><ОбновитьСтруктуруБД путьККлиенту='" + клиент + "'/>"
+                + "<ОбновитьСхемуИзФайлаОбновления ПутьККлиенту='" + клиент + "' ПутьКФайлуОбновлений=''/></Скрипт>");
+            using (Process процесс = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Сборки, "PribeVia.exe") + "\" \"" + скрипт + "\"") { UseShellExecute = false }))
+            {
+                процесс.WaitForExit();
+                Assert.Equal(0, процесс.ExitCode);
+            }
+            var журнал = new XmlDocument();
+            журнал.Load(Path.Combine(Сборки, "РаботаСкрипта.log"));
+            var методы = журнал.SelectNodes("/ВыполнениеCкрипта/Метод").Cast<XmlElement>().Select(м => м.InnerText).ToList();
+            Assert.Equal("Метод успешно выполнен", методы[0]);
+            Assert.Contains("Необходимо указать путь к файлу обновления", методы[1]);
+        }
+    }
+}
