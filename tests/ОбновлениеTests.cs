@@ -16,6 +16,7 @@ using PribeVia.Ограничения;
 using VelroNo;
 using Xunit;
 using Тип = VelroNo.ПараметрыИнсталятора.Тип;
+using Обновление = PribeVia.БазовыеКлассы.Обновление;
 
 namespace Tests
 {
@@ -290,6 +291,51 @@ namespace Tests
             var методы = журнал.SelectNodes("/ВыполнениеCкрипта/Метод").Cast<XmlElement>().Select(м => м.InnerText).ToList();
             Assert.Equal("Метод успешно выполнен", методы[0]);
             Assert.Contains("Необходимо указать путь к файлу обновления", методы[1]);
+        }
+
+        [Theory]
+        [InlineData("1.1", "1.0", null)]
+        [InlineData("2.0", "1.5", "Для установки модуля Отчеты необходима минимальная версия 1.5")]
+        [InlineData("0.9", "0.0", "Версия установленного модуля Отчеты(1.0.0.0), выше версии( 0.9 ) обновления.")]
+        public void ВерсииМодулейОбновленияИКлиента(string версия, string минимальная, string ошибка)
+        {
+            var обновление = new Обновление(Архив("Версии", Тип.Обновление, версия, минимальная));
+            обновление.ОбновитьСписокМодулей(клиент);
+            Exception исключение = Record.Exception((Action)обновление.ПроверитьВерсии);
+            Assert.Equal(ошибка, исключение?.Message.Trim());
+        }
+
+        [Theory]
+        [InlineData(Тип.Дистрибутив, "Приложение.zalnovel")]
+        [InlineData(Тип.Шаблон, "Баланс.xml Версия.Zalnovel Приложение.zalnovel")]
+        [InlineData(Тип.Обновление, "a.dll b.compiled setup.xml БарсКлиент.exe Приложение.zalnovel")]
+        [InlineData(Тип.HotFix, "a.dll b.compiled setup.xml Баланс.xml Версия.Zalnovel БарсКлиент.exe Приложение.zalnovel")]
+        public void ПодготовкаПапкиКлиентаПоТипуОбновления(Тип тип, string остаются)
+        {
+            foreach (string имя in new[] { "a.dll", "b.compiled", "setup.xml", Path.Combine("AddInLib", "x.dll") }) Файл("", клиент, имя);
+            var ок = new ОбновлениеКлиента { Обновление = new Обновление(Архив("Тип", тип, "1.1", "1.0")) };
+            Action подготовить = () => typeof(ОбновлениеКлиента).GetMethod("ПодготовитьКаталогКлиентскойЧасти", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ок, new object[] { клиент });
+            подготовить();
+            Assert.Equal(остаются.Split(' ').OrderBy(и => и), Directory.GetFiles(клиент, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(и => и));
+            if (тип == Тип.Обновление || тип == Тип.HotFix)
+            {
+                // без клиента ставятся только дистрибутив и шаблон
+                File.Delete(Path.Combine(клиент, "БарсКлиент.exe"));
+                Assert.Equal("Обновление можно установить только для рабочего клиента.", Assert.Throws<TargetInvocationException>(подготовить).InnerException.Message);
+            }
+        }
+
+        [Fact]
+        public void ИсходПроверкиОграничений()
+        {
+            // в программе проверка идет в отдельном домене; здесь - сама проверка
+            var проверка = new ПроверкаОграниченийОбновления(new[] { typeof(ПроверкаСхемы).Assembly.Location }, клиент, new InstallationDescription { Schema = схема.Схема });
+            Func<string, PrerequisiteCondition> условие = значение => new PrerequisiteCondition { Prerequisite = "Схема", Value = значение };
+            var результаты = проверка.ПроверитьВозможностьУстановки(new LimitationList { условие("ДРУГАЯ") }, new PrerequisiteList { условие(схема.Схема) }).ToList();
+            Assert.Equal(new[] { false, true }, результаты.Select(р => р.Passed));
+            Assert.Equal("ставится в " + схема.Схема, результаты[0].Message);
+            Assert.Equal("Не найден обработчик для проверки условия 'Версия'", Assert.Throws<InvalidOperationException>(() =>
+                проверка.ПроверитьВозможностьУстановки(new LimitationList(), new PrerequisiteList { new PrerequisiteCondition { Prerequisite = "Версия" } })).Message);
         }
     }
 }

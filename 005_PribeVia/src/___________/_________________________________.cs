@@ -94,12 +94,12 @@ namespace PribeVia.Ограничения
             AppDomain домен = AppDomain.CreateDomain("CheckSetupRequirementsDomain");
             try
             {
-                // The type is created from the file of its own assembly inside the new domain (the
-                // facade may run in another program); constructor arguments and results cross the
-                // boundary, so they must be serializable or marshal-by-reference.
+                // The type is created from the entry assembly file inside the new domain;
+                // constructor arguments and results cross the boundary, so they must be
+                // serializable or marshal-by-reference.
                 ПроверкаОграниченийОбновления менеджерПроверкиОграничений =
                     (ПроверкаОграниченийОбновления)домен.CreateInstanceFromAndUnwrap(
-                        typeof(ПроверкаОграниченийОбновления).Assembly.Location,
+                        Assembly.GetEntryAssembly().Location,
                         typeof(ПроверкаОграниченийОбновления).FullName,
                         true,
                         BindingFlags.CreateInstance,
