@@ -140,8 +140,8 @@ namespace Tests
         }
 
         /// <summary>
-        /// Выполняет действие; первое модальное окно, кроме сообщений, отдается шагу, окна
-        /// сообщений закрываются, их тексты возвращаются
+        /// Выполняет действие; первое модальное окно этого потока, кроме сообщений, отдается шагу,
+        /// окна сообщений закрываются, их тексты возвращаются
         /// </summary>
         static List<string> СОкнами(Action действие, Action<Form> шаг = null)
         {
@@ -150,7 +150,7 @@ namespace Tests
             {
                 таймер.Tick += (s, e) =>
                 {
-                    foreach (Form окно in Application.OpenForms.Cast<Form>().Where(ф => ф.Modal && ф.Visible).ToList())
+                    foreach (Form окно in Application.OpenForms.Cast<Form>().Where(ф => ф.Modal && ф.Visible && !ф.InvokeRequired).ToList())
                     {
                         FieldInfo текст = окно.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         if (текст != null || окно is СообщениеОбОшибке)

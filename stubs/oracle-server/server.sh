@@ -49,9 +49,11 @@ start)
                 echo "unix_socket_directories = '$DATA'"
             } | as_postgres tee -a "$DATA/postgresql.conf" >/dev/null
         fi
-        # имя машины для sys_context('userenv','server_host') и v$instance
+        # имя машины для sys_context('userenv','server_host') и v$instance: localhost, так как
+        # сервер слушает только 127.0.0.1 (Mono сопоставляет имени машины адрес ее сетевого интерфейса),
+        # а менеджер схем пишет это имя в Приложение.zalnovel, по которому подключается клиент
         as_postgres "$PGBIN/pg_ctl" start -w -t 60 -D "$DATA" -l "$DATA/server.log" \
-            -o "-c oracle.server_host=$(hostname)" >/dev/null
+            -o "-c oracle.server_host=localhost" >/dev/null
     fi
     if ! as_postgres env PGHOST="$DATA" PGPORT=$PORT "$PGBIN/psql" -U sys -d postgres -tAc "select 1 from pg_database where datname = 'xe'" | grep -q 1; then
         as_postgres env PGHOST="$DATA" PGPORT=$PORT "$PGBIN/createdb" -U sys xe
