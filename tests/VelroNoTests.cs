@@ -16,6 +16,7 @@ namespace Tests
     /// <summary>
     /// Утилита сборки обновления (004): окно, командная строка, внешний модуль, правила сборки
     /// </summary>
+    [Collection("Окна")]
     public class VelroNoTests : IDisposable
     {
         readonly string папка = Path.Combine(Path.GetTempPath(), "велроно_" + Guid.NewGuid().ToString("N"));
