@@ -135,3 +135,23 @@ end
 $$;
 
 revoke execute on function public.oracle_create_user(text, text), public.oracle_alter_user(text, text), public.oracle_drop_user(text) from public;
+
+-- Как в Oracle, владелец таблицы или представления - пользователь, в схеме которого оно создано,
+-- и когда его создает DBA (иначе сам пользователь, например его exp, не может их прочитать)
+create or replace function public.oracle_owner() returns event_trigger
+language plpgsql as $$
+declare
+    объект record;
+begin
+    for объект in select * from pg_event_trigger_ddl_commands() where object_type in ('table', 'view') loop
+        if (select rolsuper from pg_roles where rolname = current_user)
+           and exists (select 1 from pg_roles where rolname = объект.schema_name and rolname <> current_user) then
+            execute format('alter %s %s owner to %I', объект.object_type, объект.object_identity, объект.schema_name);
+        end if;
+    end loop;
+end
+$$;
+
+drop event trigger if exists oracle_owner;
+create event trigger oracle_owner on ddl_command_end when tag in ('CREATE TABLE', 'CREATE VIEW')
+    execute function public.oracle_owner();
