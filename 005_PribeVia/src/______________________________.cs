@@ -43,6 +43,7 @@ namespace PribeVia
             колонкаФайл.FieldName = "Файл";
             колонкаФайл.UnboundType = DevExpress.Data.UnboundColumnType.String;
             колонкаФайл.Visible = true;
+            колонкаФайл.Width = 500;
             сеткаОбновлений.Columns.Add(колонкаФайл);
             сеткаОбновлений.OptionsBehavior.Editable = false;
             сеткаОбновлений.CustomUnboundColumnData += сеткаОбновлений_CustomUnboundColumnData;
@@ -51,9 +52,9 @@ namespace PribeVia
             кнопкаОтменить.DialogResult = DialogResult.Cancel;
             // Папка клиента, в которую ставится обновление; по ней показываются версии модулей у клиента
             Label меткаКлиент = new Label();
-            меткаКлиент.Text = "Папка клиента";
-            меткаКлиент.SetBounds(8, 11, 80, 20);
-            полеПутьККлиенту.SetBounds(90, 8, 280, 20);
+            меткаКлиент.Text = "Клиент";
+            меткаКлиент.SetBounds(8, 11, 60, 20);
+            полеПутьККлиенту.SetBounds(70, 8, 300, 20);
             полеПутьККлиенту.Text = System.IO.Directory.GetCurrentDirectory();
             полеПутьККлиенту.Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton());
             полеПутьККлиенту.ButtonClick += полеПутьККлиенту_ButtonClick;
