@@ -59,7 +59,7 @@ namespace DevExpress.XtraNavBar
                     ссылка.TextAlign = ContentAlignment.MiddleLeft;
                     ссылка.Margin = new Padding(12, 0, 0, 0);
                     ссылка.Size = new Size(ширина - 12, 22);
-                    ссылка.LinkClicked += (s, e) => элемент.Нажать(связь);
+                    ссылка.LinkClicked += (s, e) => элемент.Нажать();
                     if (элемент.Hint != null) подсказки.SetToolTip(ссылка, элемент.Hint);
                     Controls.Add(ссылка);
                 }
@@ -106,9 +106,9 @@ namespace DevExpress.XtraNavBar
         public Image SmallImage { get; set; }
         public event NavBarLinkEventHandler LinkClicked;
 
-        internal void Нажать(NavBarItemLink связь)
+        internal void Нажать()
         {
-            if (LinkClicked != null) LinkClicked(this, new NavBarLinkEventArgs(связь));
+            if (LinkClicked != null) LinkClicked(this, new NavBarLinkEventArgs());
         }
     }
 
@@ -119,12 +119,7 @@ namespace DevExpress.XtraNavBar
         internal NavBarItem Item { get; }
     }
 
-    public class NavBarLinkEventArgs : EventArgs
-    {
-        internal NavBarLinkEventArgs(NavBarItemLink связь) { Link = связь; }
-
-        internal NavBarItemLink Link { get; }
-    }
+    public class NavBarLinkEventArgs : EventArgs { }
 
     public delegate void NavBarLinkEventHandler(object sender, NavBarLinkEventArgs e);
 }
