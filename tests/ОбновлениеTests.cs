@@ -36,6 +36,7 @@ namespace Tests
     /// Менеджер схем (005): установка обновлений, приложений, экспорт/импорт, фасад (J20-J24)
     /// на заглушке сервера БД и заменителе клиента БарсКлиент.exe
     /// </summary>
+    [Collection("Сервер БД")]
     public class ОбновлениеTests : IDisposable
     {
         static readonly string Сборки = AppDomain.CurrentDomain.BaseDirectory;
@@ -62,7 +63,8 @@ namespace Tests
         public void Dispose()
         {
             Directory.SetCurrentDirectory(текущийКаталог);
-            схема.Удалить(sys);
+            // по имени: номер реестра (max+1) может совпасть с номером схемы теста, идущего параллельно
+            Выполнить("delete from belvinix.belvinix_registry where username = :u", схема.Схема);
             Выполнить(УдалитьПользователя, схема.Схема);
             sys.Close();
             Directory.Delete(папка, true);
