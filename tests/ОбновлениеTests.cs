@@ -114,12 +114,13 @@ namespace Tests
             }
         }
 
-        List<string> Строки(string запрос)
+        List<string> Строки(string запрос, string значение = null)
         {
             var строки = new List<string>();
             using (OracleCommand команда = sys.CreateCommand())
             {
                 команда.CommandText = запрос;
+                if (значение != null) команда.Parameters.Add("u", значение);
                 using (OracleDataReader читатель = команда.ExecuteReader())
                     while (читатель.Read()) строки.Add(Convert.ToString(читатель[0]));
             }
@@ -232,7 +233,7 @@ namespace Tests
                 });
                 Assert.Equal(new[] { Успешно }, сообщения.Concat(менеджер.Ошибки));
                 Assert.True(установлено);
-                Assert.Equal(new[] { "Учет" }, Строки("select project from belvinix.belvinix_registry where username = '" + имя + "'"));
+                Assert.Equal(new[] { "Учет" }, Строки("select project from belvinix.belvinix_registry where username = :u", имя));
                 var настройки = new Zalnovel.DormeRix(Path.Combine(проект, "Приложение.zalnovel"));
                 Assert.Equal(имя, настройки.Подключение.ИмяПользователя);
                 Assert.True(File.Exists(Path.Combine(проект, "Сервер", "ИсходныеТексты", "Отчеты", "Баланс.xml")));
@@ -261,7 +262,7 @@ namespace Tests
             }
             Assert.Equal(0, new ФормаЭкспортИмпорт(схема, true).Выполнить());
             схема.ОчиститьСхему(sys);
-            Assert.Empty(Строки("select table_name from all_tables where owner = '" + схема.Схема + "'"));
+            Assert.Empty(Строки("select table_name from all_tables where owner = :u", схема.Схема));
             Assert.Equal(0, new ФормаЭкспортИмпорт(схема, false).Выполнить());
             Assert.Equal(new[] { "7" }, Строки("select num from " + схема.Схема + ".accounts"));
         }

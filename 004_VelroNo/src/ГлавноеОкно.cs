@@ -345,6 +345,7 @@ namespace VelroNo
             полеСтаршаяВерсия = Поле(группаПараметры, "Старшая версия:", new TextEdit(), 77);
             полеТипСборки = Поле(группаПараметры, "Тип сборки:", new ComboBoxEdit(), 103);
             полеТипСборки.Properties.Items.AddRange(Enum.GetNames(typeof(ПараметрыИнсталятора.Тип)));
+            полеТипСборки.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             полеГруппаШаблона = Поле(группаПараметры, "Группа шаблона:", new TextEdit(), 129);
             полеРодительскаяГруппа = Поле(группаПараметры, "Родительская группа:", new TextEdit(), 155);
             полеОписание = Поле(группаПараметры, "Описание:", new MemoEdit(), 181, 72);

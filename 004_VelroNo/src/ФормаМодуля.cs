@@ -88,6 +88,7 @@ namespace VelroNo
             полеНазвание = ГлавноеОкно.Поле(this, "Название:", new TextEdit(), 10);
             полеТипМодуля = ГлавноеОкно.Поле(this, "Тип модуля:", new ComboBoxEdit(), 36);
             полеТипМодуля.Properties.Items.AddRange(Enum.GetNames(typeof(ТипМодуля)));
+            полеТипМодуля.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             полеПутьКИсходникам = ГлавноеОкно.Поле(this, "Путь к исходникам:", new ButtonEdit(), 62);
             полеПутьКИсходникам.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
                 new DevExpress.XtraEditors.Controls.EditorButton() });

@@ -234,6 +234,13 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; }
         public MaskProperties Mask { get; } = new MaskProperties();
 
+        /// <summary>DisableTextEditor: текст не набирается, значение выбирается только из списка.</summary>
+        public TextEditStyles TextEditStyle
+        {
+            get { return список.DropDownStyle == ComboBoxStyle.DropDownList ? TextEditStyles.DisableTextEditor : TextEditStyles.Standard; }
+            set { список.DropDownStyle = value == TextEditStyles.DisableTextEditor ? ComboBoxStyle.DropDownList : ComboBoxStyle.DropDown; }
+        }
+
         public void BeginUpdate() { список.BeginUpdate(); }
         public void EndUpdate() { список.EndUpdate(); }
     }
@@ -270,6 +277,8 @@ namespace DevExpress.XtraEditors.Mask
 namespace DevExpress.XtraEditors.Controls
 {
     public enum ButtonPredefines { Ellipsis, Down }
+
+    public enum TextEditStyles { Standard, DisableTextEditor }
 
     public class EditorButton
     {
