@@ -207,7 +207,7 @@ namespace Tests
             using (var владелец = new OracleConnection("Data Source=localhost:1521/xe;User Id=" + b.Схема + ";Password=p1"))
             {
                 владелец.Open();
-                foreach (string текст in new[] { "create table t1(id number primary key)", "create table t2(id number references t1)", "create view v1 as select * from t1" })
+                foreach (string текст in new[] { "create table t1(id number primary key)", "create table товары(id number references t1)", "create view v1 as select * from t1" })
                 {
                     using (OracleCommand команда = владелец.CreateCommand()) { команда.CommandText = текст; команда.ExecuteNonQuery(); }
                 }

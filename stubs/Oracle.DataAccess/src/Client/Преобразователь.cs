@@ -74,7 +74,8 @@ namespace Oracle.DataAccess.Client
         private static readonly Dictionary<string, string[]> Процедуры = new Dictionary<string, string[]>();
 
         /// <summary>
-        /// Имя без кавычек, как его приводит PostgreSQL: латиница в нижний регистр
+        /// Имя без кавычек: Oracle приводит к одному регистру все буквы, не только латиницу, как PostgreSQL;
+        /// здесь все буквы - в нижний регистр, а словарь (setup.sql) показывает их в верхнем
         /// </summary>
         internal static string ИмяPostgreSQL(string имя)
         {
@@ -83,7 +84,7 @@ namespace Oracle.DataAccess.Client
                 return имя.Substring(1, имя.Length - 2);
             }
 
-            return new string(имя.Select(с => с >= 'A' && с <= 'Z' ? char.ToLowerInvariant(с) : с).ToArray());
+            return имя.ToLowerInvariant();
         }
 
         internal static Результат Выполнить(NpgsqlConnection соединение, string текст, IList<object> значения, CommandType тип)
@@ -187,7 +188,8 @@ namespace Oracle.DataAccess.Client
         }
 
         /// <summary>
-        /// Замены слов вне строк и имён в кавычках: varchar2, blob, number, sysdate; хвосты drop без соответствия
+        /// Вне строк и имён в кавычках: все буквы в нижний регистр (как ИмяPostgreSQL), замены слов varchar2, blob,
+        /// number, sysdate; хвосты drop без соответствия
         /// </summary>
         private static string Общие(string текст)
         {
@@ -198,7 +200,7 @@ namespace Oracle.DataAccess.Client
                     return часть.Value;
                 }
 
-                string s = часть.Value;
+                string s = часть.Value.ToLowerInvariant();
                 foreach (KeyValuePair<string, Regex> замена in ЗаменыСлов)
                 {
                     s = замена.Value.Replace(s, замена.Key);
