@@ -122,14 +122,14 @@ namespace Tests
         }
 
         /// <summary>Архив: атрибуты и имена файлов (разделитель папок - '\')</summary>
-        static БарсАрхив Прочитать(string путь)
+        internal static БарсАрхив Прочитать(string путь)
         {
             var распаковщик = new РаспаковатьБарсАрхив(путь);
             распаковщик.ПолучитьСписокФайлов();
             return распаковщик.Архив;
         }
 
-        static string[] Имена(БарсАрхив архив)
+        internal static string[] Имена(БарсАрхив архив)
         {
             return архив.Файлы.Values.Select(ф => ф.ИмяФайла.Replace('/', '\\')).OrderBy(и => и).ToArray();
         }

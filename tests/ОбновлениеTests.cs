@@ -176,12 +176,16 @@ namespace Tests
         }
 
         static readonly string Клиент = Path.DirectorySeparatorChar + "БарсКлиент.exe";
+        const string Версия = @"\Сервер\ИсходныеТексты\Отчеты\Версия.Zalnovel";
+        /// <summary>Строки BELVINIX_SOURCE: файл клиента, версия компонента Отчеты и его архив</summary>
+        static readonly string[] Загружено = { Клиент, Версия, @"\Сервер\ИсходныеТексты\Отчеты.bp2" };
         const string Успешно = "Обновление серверной части приложения успешно завершено.";
 
         [Fact]
         public void J20_УстановкаОбновленияИзФайлаВОкне()
         {
-            Архив("Обновление", Тип.Обновление, "1.1", "1.0");
+            Файл("итог", папка, "Исходники", "Квартал", "Итоги года", "Итог.xml");
+            Архив("Обновление", Тип.Обновление, "1.1", "1.0", Файл("v2", папка, "Исходники", "Баланс.xml"));
             var форма = new ФормаПросмотраФайлаОбновления { Соединение = sys, СхемаОбновления = схема, ПоказыватьФормуОбновления = true };
             ПанельИнформацияОАрхиве панель = Поле<ПанельИнформацияОАрхиве>(форма, "панельСПодробнымОписаниемфайла");
             string версияУКлиента = null;
@@ -196,8 +200,19 @@ namespace Tests
             Assert.Equal("1.0.0.0", версияУКлиента);
             Assert.Equal(new[] { Успешно }, сообщения);
             Assert.Equal("v2", File.ReadAllText(Path.Combine(клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Баланс.xml")));
-            Assert.Contains("1.1", File.ReadAllText(Path.Combine(клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Версия.Zalnovel")));
-            Assert.Equal(new[] { Клиент }, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
+            string версия = Path.Combine(клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Версия.Zalnovel");
+            Assert.Contains("1.1", File.ReadAllText(версия));
+            // компонент, о котором сообщил клиент: версия с SHA1 его файла версии и архив его файлов
+            Assert.Equal(Загружено, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
+            Assert.Equal(new[] { MineVo.BelvinixArchiveUtils.GetFileCrc(версия, System.Security.Cryptography.SHA1.Create()) },
+                Строки("select file_version from " + схема.Схема + ".belvinix_source where file_path = :u", Версия));
+            using (OracleCommand команда = sys.CreateCommand())
+            {
+                команда.CommandText = "select file_source from " + схема.Схема + ".belvinix_source where file_path = :u";
+                команда.Parameters.Add("u", Загружено[2]);
+                File.WriteAllBytes(Path.Combine(папка, "Отчеты.bp2"), (byte[])команда.ExecuteScalar());
+            }
+            Assert.Equal(new[] { "Баланс.xml", @"Квартал\Итоги года\Итог.xml" }, VelroNoTests.Имена(VelroNoTests.Прочитать(Path.Combine(папка, "Отчеты.bp2"))));
         }
 
         [Fact]
@@ -209,7 +224,7 @@ namespace Tests
                 Нажать(ф, "Обновить");
             });
             Assert.Equal(new[] { Успешно }, сообщения);
-            Assert.Equal(new[] { Клиент }, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
+            Assert.Equal(Загружено, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
         }
 
         [Fact]
@@ -237,7 +252,7 @@ namespace Tests
                 var настройки = new Zalnovel.DormeRix(Path.Combine(проект, "Приложение.zalnovel"));
                 Assert.Equal(имя, настройки.Подключение.ИмяПользователя);
                 Assert.True(File.Exists(Path.Combine(проект, "Сервер", "ИсходныеТексты", "Отчеты", "Баланс.xml")));
-                Assert.Equal(new[] { Клиент }, Строки("select file_path from " + имя + ".belvinix_source"));
+                Assert.Equal(Загружено, Строки("select file_path from " + имя + ".belvinix_source"));
             }
             finally
             {
@@ -247,7 +262,7 @@ namespace Tests
         }
 
         [Fact]
-        public void J23_ЭкспортОчисткаИмпорт()
+        public void J23_ЭкспортОчисткаИмпортВДругуюСхему()
         {
             string инструменты = Path.GetFullPath(Path.Combine(Сборки, "..", "..", "..", "..", "stubs", "oracle-tools"));
             Environment.SetEnvironmentVariable("PATH", инструменты + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
@@ -255,16 +270,34 @@ namespace Tests
             using (OracleCommand команда = владелец.CreateCommand())
             {
                 владелец.Open();
-                команда.CommandText = "create table accounts (num number)";
-                команда.ExecuteNonQuery();
-                команда.CommandText = "insert into accounts values (7)";
-                команда.ExecuteNonQuery();
+                foreach (string текст in new[] { "create table accounts (num number)", "insert into accounts values (7)", "create view v_accounts as select * from accounts" })
+                {
+                    команда.CommandText = текст;
+                    команда.ExecuteNonQuery();
+                }
             }
-            Assert.Equal(0, new ФормаЭкспортИмпорт(схема, true).Выполнить());
+            var экспорт = new ФормаЭкспортИмпорт(схема, true);
+            Поле<ButtonEdit>(экспорт, "полеФайл").Text = Path.Combine(папка, "схема.dmp");
+            Assert.Equal(0, экспорт.Выполнить());
             схема.ОчиститьСхему(sys);
             Assert.Empty(Строки("select table_name from all_tables where owner = :u", схема.Схема));
-            Assert.Equal(0, new ФормаЭкспортИмпорт(схема, false).Выполнить());
-            Assert.Equal(new[] { "7" }, Строки("select num from " + схема.Схема + ".accounts"));
+
+            // дамп схемы загружается в схему импортирующего пользователя, ее владельцем
+            var вторая = new РабочаяСхема { Схема = схема.Схема + "B", Пароль = "p1", Название = "Учет" };
+            try
+            {
+                вторая.Сохранить(true, sys, false);
+                var импорт = new ФормаЭкспортИмпорт(вторая, false);
+                Поле<ButtonEdit>(импорт, "полеФайл").Text = Path.Combine(папка, "схема.dmp");
+                Assert.Equal(0, импорт.Выполнить());
+                Assert.Equal(new[] { "7" }, Строки("select num from " + вторая.Схема + ".v_accounts"));
+                Assert.Equal(new[] { вторая.Схема.ToLower() }, Строки("select tableowner from pg_tables where schemaname = lower(:u)", вторая.Схема));
+            }
+            finally
+            {
+                Выполнить("delete from belvinix.belvinix_registry where username = :u", вторая.Схема);
+                Выполнить(УдалитьПользователя, вторая.Схема);
+            }
         }
 
         [Fact]
@@ -278,7 +311,7 @@ namespace Tests
                 Assert.True(менеджер.ОбновитьСхему(клиент));
             }));
             Assert.Equal("v2", File.ReadAllText(Path.Combine(клиент, "Сервер", "ИсходныеТексты", "Отчеты", "Баланс.xml")));
-            Assert.Equal(new[] { Клиент }, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
+            Assert.Equal(Загружено, Строки("select file_path from " + схема.Схема + ".belvinix_source"));
 
             // скрипт без окон: обновление структуры, затем метод без пути к файлу обновления
             string скрипт = Path.Combine(папка, "скрипт.xml");
