@@ -64,13 +64,17 @@ namespace Tests
         {
             Directory.SetCurrentDirectory(текущийКаталог);
             // по имени: номер реестра (max+1) может совпасть с номером схемы теста, идущего параллельно
-            Выполнить("delete from belvinix.belvinix_registry where username = :u", схема.Схема);
-            Выполнить(УдалитьПользователя, схема.Схема);
+            УдалитьСхему(схема.Схема);
             sys.Close();
             Directory.Delete(папка, true);
         }
 
-        const string УдалитьПользователя = "begin execute immediate 'drop user ' || dbms_assert.simple_sql_name(:u) || ' CASCADE'; end;";
+        /// <summary>Строка реестра схемы, затем пользователь с данными</summary>
+        void УдалитьСхему(string имя)
+        {
+            Выполнить("delete from belvinix.belvinix_registry where username = :u", имя);
+            Выполнить("begin execute immediate 'drop user ' || dbms_assert.simple_sql_name(:u) || ' CASCADE'; end;", имя);
+        }
 
         static string Файл(string текст, params string[] части)
         {
@@ -256,8 +260,7 @@ namespace Tests
             }
             finally
             {
-                Выполнить("delete from belvinix.belvinix_registry where username = :u", имя);
-                Выполнить(УдалитьПользователя, имя);
+                УдалитьСхему(имя);
             }
         }
 
@@ -276,8 +279,9 @@ namespace Tests
                     команда.ExecuteNonQuery();
                 }
             }
+            string дамп = Path.Combine(папка, "схема.dmp");
             var экспорт = new ФормаЭкспортИмпорт(схема, true);
-            Поле<ButtonEdit>(экспорт, "полеФайл").Text = Path.Combine(папка, "схема.dmp");
+            Поле<ButtonEdit>(экспорт, "полеФайл").Text = дамп;
             Assert.Equal(0, экспорт.Выполнить());
             схема.ОчиститьСхему(sys);
             Assert.Empty(Строки("select table_name from all_tables where owner = :u", схема.Схема));
@@ -288,15 +292,14 @@ namespace Tests
             {
                 вторая.Сохранить(true, sys, false);
                 var импорт = new ФормаЭкспортИмпорт(вторая, false);
-                Поле<ButtonEdit>(импорт, "полеФайл").Text = Path.Combine(папка, "схема.dmp");
+                Поле<ButtonEdit>(импорт, "полеФайл").Text = дамп;
                 Assert.Equal(0, импорт.Выполнить());
                 Assert.Equal(new[] { "7" }, Строки("select num from " + вторая.Схема + ".v_accounts"));
                 Assert.Equal(new[] { вторая.Схема.ToLower() }, Строки("select tableowner from pg_tables where schemaname = lower(:u)", вторая.Схема));
             }
             finally
             {
-                Выполнить("delete from belvinix.belvinix_registry where username = :u", вторая.Схема);
-                Выполнить(УдалитьПользователя, вторая.Схема);
+                УдалитьСхему(вторая.Схема);
             }
         }
 
