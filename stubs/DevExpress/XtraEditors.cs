@@ -158,6 +158,8 @@ namespace DevExpress.XtraEditors
         {
             Properties = new RepositoryItemComboBox(this);
             TextChanged += (s, e) => { if (EditValueChanged != null) EditValueChanged(this, e); };
+            // Mono не сообщает о смене текста списка без ввода: выбор элемента - смена текста.
+            SelectedIndexChanged += (s, e) => { if (DropDownStyle == ComboBoxStyle.DropDownList) OnTextChanged(e); };
             // Маска: значение, не подходящее под неё, не отпускает фокус.
             Validating += (s, e) => e.Cancel = !Properties.Mask.Допускает(Text);
         }
