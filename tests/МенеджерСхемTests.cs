@@ -167,13 +167,16 @@ namespace Tests
         [Fact]
         public void J17_Автосоединение_ЗаголовокИРеестр_НеверныйПарольБезСоединения()
         {
-            Выполнить("drop table BELVINIX.BELVINIX_EXTSTORE");
+            Выполнить("begin execute immediate 'drop user BELVINIX CASCADE'; end;");
             using (var окно = ОкноССоединением())
             {
                 Assert.Matches(@"^Менеджер схем - Сервер: .+/xe; Подключен как sys\.$", окно.Text.Replace("SYS", "sys"));
             }
             Assert.Equal(1, Число("select count(*) from all_users where username = 'BELVINIX'"));
             Assert.Equal(2, Число("select count(*) from all_tables where owner = 'BELVINIX' and table_name in ('BELVINIX_REGISTRY', 'BELVINIX_EXTSTORE')"));
+            // пароль созданного пользователя BELVINIX - не его имя
+            using (var belvinix = new OracleConnection("Data Source=localhost:1521/xe;User Id=BELVINIX;Password=BELVINIX"))
+                Assert.ThrowsAny<Exception>(() => belvinix.Open());
 
             OracleConnection соединение = new OracleConnection();
             СОкнами(() => соединение = ФормаПодключения.ПолучитьСоединение("SYS", "неверный", "localhost", "1521", "xe", true, false, true),
@@ -263,13 +266,15 @@ namespace Tests
                 Assert.Equal(FileVersionInfo.GetVersionInfo(второй).FileVersion, Выполнить("select FILE_VERSION from BELVINIX.BELVINIX_EXTSTORE"));
                 Assert.Equal(1, Число("select count(*) from BELVINIX.BELVINIX_EXTSTORE"));
 
+                // "Не используется" отмечено, пока NOT_USED = 1; щелчок ставит NOT_USED = 0
                 CheckEdit неИспользуется = Поле<CheckEdit>(окно, "НеИспользуется");
+                Assert.True(неИспользуется.Checked);
                 MethodInfo щелчок = typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
                 СОкнами(() => щелчок.Invoke(неИспользуется, new object[] { EventArgs.Empty }), Ответ(DialogResult.Yes));
-                Assert.True(неИспользуется.Checked);
+                Assert.False(неИспользуется.Checked);
                 Assert.Equal(0m, Выполнить("select NOT_USED from BELVINIX.BELVINIX_EXTSTORE"));
                 СОкнами(() => щелчок.Invoke(неИспользуется, new object[] { EventArgs.Empty }), Ответ(DialogResult.No));
-                Assert.True(неИспользуется.Checked);
+                Assert.False(неИспользуется.Checked);
 
                 СОкнами(() => Вызвать(окно, "кнопкаУдалитьДистрибутив_Click"), Ответ(DialogResult.Yes));
                 Assert.Equal(0, Число("select count(*) from BELVINIX.BELVINIX_EXTSTORE"));
@@ -288,6 +293,7 @@ namespace Tests
             string программа = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PribeVia.exe");
             var старт = new ProcessStartInfo("mono", "\"" + программа + "\" \"" + скрипт + "\"") { UseShellExecute = false };
             старт.EnvironmentVariables["MONO_IOMAP"] = "all";
+            старт.EnvironmentVariables.Remove("DISPLAY");
             using (Process процесс = Process.Start(старт))
             {
                 процесс.WaitForExit();
@@ -304,6 +310,29 @@ namespace Tests
             Assert.Equal(0, Скрипт("<ДобавитьСхему Сервер='localhost:1521/xe' Логин='sys' Пароль='" + ПарольSys + "' Имяпользователя='" + метка + "S' ПарольПользователя='p1'/>", out журнал));
             Assert.Equal(1, Число("select count(*) from belvinix.belvinix_registry where username = :u and name = :u", метка + "S", метка + "S"));
             Assert.Equal("Метод успешно выполнен", журнал.SelectSingleNode("/ВыполнениеCкрипта/Метод[@ИмяМетода='ДобавитьСхему']").InnerText);
+
+            // метод вернул false (ошибка не в Ошибки, а в окно, которого без экрана нет) - скрипт не выполнен
+            Assert.Equal(1, Скрипт("<ДобавитьСхему Сервер='localhost:1521/xe' Логин='sys' Пароль='неверный' Имяпользователя='" + метка + "R' ПарольПользователя='p1'/>", out журнал));
+            Assert.StartsWith("Во время выполнения метода произошли ошибки", журнал.SelectSingleNode("/ВыполнениеCкрипта/Метод").InnerText);
+        }
+
+        [Fact]
+        public void РедактированиеСхемы_СерверАутентификацииИОшибкаСохранения()
+        {
+            РабочаяСхема a = Схема("A");
+            a.ИспользоватьСерверАутентификации = true;
+            a.Пароль = "";
+            Func<Form, bool> применить = ф => ф is ФормаРедактированияСхемы && ф.BeginInvoke((Action)(() => Поле<SimpleButton>(ф, "кнопкаПрименитьИзменения").PerformClick())) != null;
+            РабочаяСхема изменена = null;
+            СОкнами(() => изменена = ФормаРедактированияСхемы.РедактироватьСхему(sys, a), применить);
+            Assert.True(изменена.ИспользоватьСерверАутентификации);
+
+            // пользователя схемы уже нет: ошибка сохранения показана, схема не возвращается
+            РабочаяСхема b = Схема("B");
+            Выполнить("begin execute immediate 'drop user ' || dbms_assert.simple_sql_name(:u) || ' CASCADE '; end;", b.Схема);
+            СОкнами(() => изменена = ФормаРедактированияСхемы.РедактироватьСхему(sys, b), применить, Ответ(DialogResult.OK));
+            Assert.Null(изменена);
+            Assert.StartsWith("Не удалось внести изменения", сообщения.Single());
         }
 
         [Fact]

@@ -323,7 +323,7 @@ namespace Tests
             using (Process процесс = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Сборки, "PribeVia.exe") + "\" \"" + скрипт + "\"") { UseShellExecute = false }))
             {
                 процесс.WaitForExit();
-                Assert.Equal(0, процесс.ExitCode);
+                Assert.Equal(1, процесс.ExitCode);
             }
             var журнал = new XmlDocument();
             журнал.Load(Path.Combine(Сборки, "РаботаСкрипта.log"));
@@ -342,6 +342,18 @@ namespace Tests
             обновление.ОбновитьСписокМодулей(клиент);
             Exception исключение = Record.Exception((Action)обновление.ПроверитьВерсии);
             Assert.Equal(ошибка, исключение?.Message.Trim());
+        }
+
+        [Fact]
+        public void МасокМодулейМеньшеЧемМодулей()
+        {
+            var архив = new Zalnovel.Архиватор.БарсАрхив();
+            foreach (string[] атрибут in new[] { new[] { "ТипЧислом", "1" }, new[] { "Модули", "A\nB\n" }, new[] { "МаскиМодулей", "*.dll" },
+                new[] { "ВерсииМодулей", "1.0\n1.0\n" }, new[] { "МинимальноДопустимыеВерсии", "0.0\n0.0\n" }, new[] { "ТипыМодулей", "ФайлыПоМаске\nФайлыПоМаске\n" } })
+                архив.АтрибутыАрхива.УстановитьПараметр(атрибут[0], атрибут[1]);
+            string путь = Path.Combine(архивы, "маски.bp2");
+            new Zalnovel.Архиватор.УпаковатьБарсАрхив().Упаковать(путь, архив);
+            Assert.Equal("Ошибка при получении списка модулей.", Assert.Throws<Exception>(() => new Обновление(путь)).Message);
         }
 
         [Theory]

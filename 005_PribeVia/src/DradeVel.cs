@@ -71,7 +71,8 @@ namespace PribeVia
                     {
                         this.Cursor = Cursors.WaitCursor;
                         Refresh();
-                        if (openFileDialog.OpenFile() != null)
+                        using (Stream выбранныйФайл = openFileDialog.OpenFile())
+                        if (выбранныйФайл != null)
                         {
                             // The archive is built from the folder that holds the chosen launcher
                             // executable. Only the folder is used; the chosen file name matters
@@ -112,8 +113,8 @@ namespace PribeVia
                                     FILE_NAME.Value = "ДистрибутивСтартера.bp2";
                                     FILE_VERSION.Value = FileVersionInfo.GetVersionInfo(openFileDialog.FileName).FileVersion;
                                     // Every newly installed or replaced package is stored with
-                                    // NOT_USED = 1, so after a reload the checkbox comes up
-                                    // unchecked until the administrator toggles it.
+                                    // NOT_USED = 1, so after a reload the checkbox "Не используется"
+                                    // comes up checked until the administrator toggles it.
                                     NOT_USED.Value = 1;
                                     // The temporary blob is filled before it is bound. The command
                                     // runs inside this using block, so the blob is still alive
@@ -152,7 +153,8 @@ namespace PribeVia
                     {
                         this.Cursor = Cursors.WaitCursor;
                         Refresh();
-                        if (openFileDialog.OpenFile() != null)
+                        using (Stream выбранныйФайл = openFileDialog.OpenFile())
+                        if (выбранныйФайл != null)
                         {
                             файлДляВставкиНаСервер = ПолучитьСписокДоступныхФайловИВыполнитьАрхивацию(openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf(Path.DirectorySeparatorChar)), "", "");
                             using (OracleCommand комманда = соединение.CreateCommand())
@@ -333,7 +335,7 @@ namespace PribeVia
                         отсутствуетДистрибутив = false;
                     }
                 }
-                catch { отсутствуетДистрибутив = true; }
+                catch (Exception ник) { отсутствуетДистрибутив = true; ФормаПоказаИсключительнойСитуации.Показать("", ник); }
                 finally
                 {
                     // With no package stored, the fields show placeholder text and both delete and
@@ -363,14 +365,15 @@ namespace PribeVia
                                     txtТекущаяВерсия.Text = чтениедатаридера["FILE_VERSION"].ToString();
                                     txtРазмерФайла.Text = чтениедатаридера["FILE_SIZE"].ToString();
                                     НеИспользуется.Enabled = true;
-                                    // The checkbox shows the inverse of NOT_USED: a row with
-                                    // NOT_USED = 1 loads unchecked, and NOT_USED = 0 loads
-                                    // checked. The writes in НеИспользуется_Click follow the same
+                                    // The checkbox "Не используется" shows NOT_USED: a row with
+                                    // NOT_USED = 1 loads checked, and NOT_USED = 0 loads
+                                    // unchecked. The writes in НеИспользуется_Click follow the same
                                     // mapping, so changing one side means changing both.
-                                    НеИспользуется.Checked = !Convert.ToBoolean(чтениедатаридера["NOT_USED"]);
+                                    НеИспользуется.Checked = Convert.ToBoolean(чтениедатаридера["NOT_USED"]);
                                 };
+                                чтениедатаридера.Close();
                             }
-                            catch { }
+                            catch (Exception ник) { ФормаПоказаИсключительнойСитуации.Показать("", ник); }
                         }
                     }
                 }
@@ -431,7 +434,7 @@ namespace PribeVia
                 {
                     Refresh();
                     // Checked here is the new state after the click. Checked is written as
-                    // NOT_USED = 0 and unchecked as 1, matching how the value is read back on
+                    // NOT_USED = 1 and unchecked as 0, matching how the value is read back on
                     // load.
                     if (НеИспользуется.Checked) //выполняем если будет checked (true)
                     {
@@ -443,7 +446,7 @@ namespace PribeVia
                                     "update BELVINIX.BELVINIX_EXTSTORE set NOT_USED=:NOT_USED where RESOURCE_ID='ДистрибутивСтартера'";
                                 OracleParameter NOT_USED = new OracleParameter("NOT_USED", OracleDbType.Long, ParameterDirection.Input);
                                 комманда.Parameters.Add(NOT_USED);
-                                NOT_USED.Value = 0;
+                                NOT_USED.Value = 1;
                                 комманда.ExecuteNonQuery();
                             }
                             catch (Exception ник) { throw new Exception(ник.Message); }
@@ -460,7 +463,7 @@ namespace PribeVia
                                 OracleParameter NOT_USED = new OracleParameter("NOT_USED", OracleDbType.Long,
                                                                                ParameterDirection.Input);
                                 комманда.Parameters.Add(NOT_USED);
-                                NOT_USED.Value = 1;
+                                NOT_USED.Value = 0;
                                 комманда.ExecuteNonQuery();
                             }
                             catch (Exception ник) { throw new Exception(ник.Message); }

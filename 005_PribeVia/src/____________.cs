@@ -14,8 +14,7 @@ namespace PribeVia
     public class МенеджерСхем
     {
         /// <summary>
-        /// Errors pile up across calls and nothing in this class clears them. Each later method run
-        /// by ВыполнитьСкрипт also reports the errors left by earlier methods.
+        /// Errors pile up across calls; ВыполнитьСкрипт clears them before each method it runs.
         /// </summary>
         private List<String> ошибки = new List<string>();
 
@@ -202,7 +201,7 @@ namespace PribeVia
             catch (Exception ex)
             {
                 // Unexpected exceptions are only shown in a dialog and are not added to Ошибки.
-                // ВыполнитьСкрипт therefore logs such a method as successful.
+                // ВыполнитьСкрипт still logs such a method as failed, by its false result.
                 СообщениеОбОшибке.Показать(ex.Message, "Ошибка при обновлении структуры БД", ex);
             }
             return false;
@@ -262,12 +261,14 @@ namespace PribeVia
         {
             try
             {
-                OracleConnection конекшн = new OracleConnection();
-                /*восстанавливаем соединение*/
-                конекшн.ConnectionString = "Data Source="+Сервер+";Persist Security Info=True;User ID=" + Логин + ";Password=" + Пароль + "; DBA Privilege=SYSDBA;";
-                конекшн.Open();
-                ДобавитьСхему(конекшн, Имяпользователя, ПарольПользователя);
-                return true;
+                using (OracleConnection конекшн = new OracleConnection())
+                {
+                    /*восстанавливаем соединение*/
+                    конекшн.ConnectionString = "Data Source="+Сервер+";Persist Security Info=True;User ID=" + Логин + ";Password=" + Пароль + "; DBA Privilege=SYSDBA;";
+                    конекшн.Open();
+                    ДобавитьСхему(конекшн, Имяпользователя, ПарольПользователя);
+                    return true;
+                }
             }
             catch (Exception ex)
             {
@@ -370,13 +371,15 @@ namespace PribeVia
                     // The method element is added to the log before the call, so a failing call
                     // still shows up in the log.
                     Root.AppendChild(lmethod);
-                    // The method's return value is ignored. Success is judged only by whether
-                    // Ошибки is empty.
-                    metod.Invoke(this, param.ToArray());
-                    if (Ошибки.Count == 0)
+                    // A method that returns false or leaves errors in Ошибки has failed, and so has
+                    // the script.
+                    Ошибки.Clear();
+                    Object итог = metod.Invoke(this, param.ToArray());
+                    if (Ошибки.Count == 0 && !false.Equals(итог))
                         lmethod.InnerText = "Метод успешно выполнен";
                     else
                     {
+                        результат = false;
                         lmethod.InnerText = "Во время выполнения метода произошли ошибки:\r\n";
                         foreach (String ош in Ошибки)
                             lmethod.InnerText += ош + "\r\n";
@@ -387,7 +390,7 @@ namespace PribeVia
             catch (Exception ex)
             {
                 XmlElement e = logDoc.CreateElement("Ошибка");
-                e.InnerText = "Во время выполнения : " + ex.Message;
+                e.InnerText = "Во время выполнения : " + (ex is TargetInvocationException ? ex.InnerException : ex).Message;
                 Root.AppendChild(e);
                 результат = false;
             }

@@ -77,16 +77,18 @@ namespace PribeVia
                 команда.Parameters.Add("u", user);
                 try
                 {
-                    OracleDataReader r = команда.ExecuteReader();
-                    if (r.HasRows)
-                        return true;
-                    else
-                        return false;
+                    using (OracleDataReader r = команда.ExecuteReader())
+                    {
+                        if (r.HasRows)
+                            return true;
+                        else
+                            return false;
+                    }
                 }
                 catch
                 {
-                    // Any query error counts as "does not exist".
-                    return false;
+                    // A query error is not "does not exist": it goes to the caller.
+                    throw;
                 }
             }
         }
@@ -165,11 +167,10 @@ namespace PribeVia
                                 команда_создания.ExecuteNonQuery();
                             }
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            // Creation errors are swallowed, so the method returns normally even
-                            // if the table is still missing.
-                            ex.ToString();
+                            // Creation errors go to the caller: the table is still missing.
+                            throw;
                         }
 
                     }
@@ -191,8 +192,9 @@ namespace PribeVia
                 {
                     Пользователь пользователь = new Пользователь();
                     пользователь.наименование = "BELVINIX";
-                    // The new BELVINIX user gets a password equal to its name.
-                    пользователь.пароль = "BELVINIX";
+                    // The new BELVINIX user gets a random password: nobody logs in as BELVINIX, the
+                    // registry is read and written through the administrator's connection.
+                    пользователь.пароль = Guid.NewGuid().ToString("N").Substring(0, 30);
 
                     // The user must exist before BELVINIX.BELVINIX_REGISTRY can be created in its schema.
                     пользователь.Сохранить(true, соединение);

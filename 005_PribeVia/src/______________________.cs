@@ -81,6 +81,7 @@ namespace PribeVia
                     {
                         this.Text = string.Format("{0} - Сервер: {1}/{2}; Подключен как {3}.", Program.ЗаголовокПрограммы, считыватель[1], считыватель[2], считыватель[0]);
                     }
+                    считыватель.Close();
                 }
                 catch (Exception)
                 {
@@ -270,6 +271,7 @@ namespace PribeVia
             }
             catch (Exception исключение)
             {
+                Cursor = Cursors.Default;
                 ФормаПоказаИсключительнойСитуации.Показать("", исключение);
             }
         }
@@ -422,6 +424,7 @@ namespace PribeVia
                     ф.ЗакрыватьФорму = false;
                     ф.ПоказыватьФормуОбновления = true;
                     ф.ShowDialog();
+                    ф.Dispose();
                 }
                 else { Сообщить.Информацию("Небходимо выбрать схему"); }
             }
@@ -455,7 +458,7 @@ namespace PribeVia
                     string стиль = вузелСтиля == null ? String.Empty : вузелСтиля.InnerText;
 
                     XmlNode вузелТемы = док.SelectSingleNode("НастройкиДизайнера/ИспользоватьТемуОС");
-                    string тема = вузелТемы == null ? String.Empty : вузелТемы.InnerText;
+                    string тема = вузелТемы == null ? Boolean.FalseString : вузелТемы.InnerText;
 
                     defaultLookAndFeel1.LookAndFeel.SkinName = скин;
                     defaultLookAndFeel1.LookAndFeel.UseWindowsXPTheme = Boolean.Parse(тема);
@@ -507,6 +510,7 @@ namespace PribeVia
         {
             DradeVel ф = new DradeVel(соединение);
             ф.ShowDialog();
+            ф.Dispose();
         }
     }
 }

@@ -56,12 +56,12 @@ namespace PribeVia
 			if (e.IsGetData)
 			{
 				// Fills the unbound client version column by module name; a module the client
-				// lacks leaves the cell empty. The row handle is used as an index into Модули.
+				// lacks leaves the cell empty. The row's data source index is the index into Модули.
 				if ((обновление != null) &&
 					(обновление.ВерсииМодулейУКлиента != null) &&
-					(обновление.ВерсииМодулейУКлиента.ContainsKey(обновление.Модули[e.RowHandle].Название)))
+					(обновление.ВерсииМодулейУКлиента.ContainsKey(обновление.Модули[e.ListSourceRowIndex].Название)))
 				{
-					e.Value = обновление.ВерсииМодулейУКлиента[обновление.Модули[e.RowHandle].Название];
+					e.Value = обновление.ВерсииМодулейУКлиента[обновление.Модули[e.ListSourceRowIndex].Название];
 				}
 			}
 		}

@@ -119,10 +119,10 @@ namespace PribeVia
 
         private void сеткаОбновлений_CustomUnboundColumnData(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e)
         {
-            if (e.IsGetData && e.RowHandle >= 0)
+            if (e.IsGetData && e.ListSourceRowIndex >= 0)
             {
-                e.Value = String.Format("{0} ({1}, {2})", System.IO.Path.GetFileName(путиКАрхивам[e.RowHandle]),
-                    списокАрхивов[e.RowHandle].АтрибутыАрхива.ПолучитьПараметр("ТИП"), списокАрхивов[e.RowHandle].АтрибутыАрхива.ПолучитьПараметр("ИмяПроекта"));
+                e.Value = String.Format("{0} ({1}, {2})", System.IO.Path.GetFileName(путиКАрхивам[e.ListSourceRowIndex]),
+                    списокАрхивов[e.ListSourceRowIndex].АтрибутыАрхива.ПолучитьПараметр("ТИП"), списокАрхивов[e.ListSourceRowIndex].АтрибутыАрхива.ПолучитьПараметр("ИмяПроекта"));
             }
         }
 

@@ -109,12 +109,12 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         internal CustomColumnDataEventArgs(int строка, bool чтение)
         {
-            RowHandle = строка;
+            ListSourceRowIndex = строка;
             IsGetData = чтение;
         }
 
         /// <summary>Индекс строки в источнике данных.</summary>
-        public int RowHandle { get; }
+        public int ListSourceRowIndex { get; }
         public bool IsGetData { get; }
         public object Value { get; set; }
     }

@@ -92,10 +92,9 @@ namespace PribeVia.Ограничения
 				Assembly сборка = Assembly.LoadFrom(Path.Combine(путьККлиенту, путьКСборке));
 				foreach (Type тип in сборка.GetTypes())
 				{
-					// Every assignable type is instantiated; it needs a public parameterless
-					// constructor and must not be abstract or an interface, or CreateInstance
-					// throws.
-					if (typeof(IPrerequisiteChecker).IsAssignableFrom(тип))
+					// Every assignable class that is not abstract is instantiated; it needs a public
+					// parameterless constructor, or CreateInstance throws.
+					if (typeof(IPrerequisiteChecker).IsAssignableFrom(тип) && !тип.IsAbstract)
 					{
 						результат.Add((IPrerequisiteChecker)Activator.CreateInstance(тип));
 					}

@@ -192,7 +192,8 @@ namespace PribeVia.БазовыеКлассы
 
         public override int GetHashCode()
         {
-            return ToString().GetHashCode();
+            // "*" equals any number in its place, so only a constant agrees with Equals.
+            return 0;
         }
     }
 }

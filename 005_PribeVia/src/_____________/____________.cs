@@ -482,19 +482,20 @@ namespace PribeVia.БазовыеКлассы
                 User.Сохранить(false, соединение);
             }
 			
-			// This overwrites any host, port and instance the caller set with those of the
-			// connected server.
+			// This overwrites any host and instance the caller set with those of the connected
+			// server.
 			ОбновитьИнформациюОСервере(соединение);
             if (НоваяЗапись)
             {
                 using (OracleCommand cmd = соединение.CreateCommand())
                 {
                     // The next id is max+1, or 1 on an empty table. Two concurrent saves can read
-                    // the same value. The reader here is never disposed.
+                    // the same value.
                     cmd.CommandText = "select nvl(max(id),0)+1 from belvinix.belvinix_registry";
                     OracleDataReader Читатель = cmd.ExecuteReader();
                     Читатель.Read();
                     ID = (int)Читатель.GetDecimal(0);
+                    Читатель.Close();
 
                     cmd.CommandText = "insert into belvinix.belvinix_registry(id,name,host,port,sid,username,password,project,descr)\n";
                     cmd.CommandText = cmd.CommandText + "values(:id,:name,:host,:port,:sid,:username,:password,:project,:descr)";
@@ -546,7 +547,8 @@ namespace PribeVia.БазовыеКлассы
         }
         /// <summary>
         /// Drops every object the schema owns except indexes, triggers and LOBs, which go along
-        /// with their tables. A temporary procedure inside the schema runs the drops with the
+        /// with their tables, and package and type bodies, which go along with their specifications.
+        /// A temporary procedure inside the schema runs the drops with the
         /// schema's own rights, and it is dropped afterwards. Any failing drop aborts the run and
         /// leaves the procedure in place.
         /// </summary>
@@ -554,7 +556,7 @@ namespace PribeVia.БазовыеКлассы
         {
             using(OracleCommand cmd = Соединение.CreateCommand())
             {
-                cmd.CommandText = "create or replace procedure " + this.Схема.ToUpper() + ".clear_user\r\nas\r\nbegin\r\nfor c in (select 'drop ' || object_type || ' ' || object_name ||\r\n               decode(object_type, 'TABLE', ' CASCADE CONSTRAINTS PURGE', 'INDEX', ' FORCE', 'TYPE', ' FORCE') as ddd\r\n               from user_objects where not object_name = 'CLEAR_USER' and\r\n                                       object_type not in ('INDEX', 'TRIGGER', 'LOB')) loop\r\n  begin\r\n      execute immediate c.ddd;\r\n--    exception\r\n--        when others then\r\n--            null;\r\n  end;\r\nend loop;\r\nend clear_user;";
+                cmd.CommandText = "create or replace procedure " + this.Схема.ToUpper() + ".clear_user\r\nas\r\nbegin\r\nfor c in (select 'drop ' || object_type || ' ' || object_name ||\r\n               decode(object_type, 'TABLE', ' CASCADE CONSTRAINTS PURGE', 'INDEX', ' FORCE', 'TYPE', ' FORCE') as ddd\r\n               from user_objects where not object_name = 'CLEAR_USER' and\r\n                                       object_type not in ('INDEX', 'TRIGGER', 'LOB', 'PACKAGE BODY', 'TYPE BODY')) loop\r\n  begin\r\n      execute immediate c.ddd;\r\n--    exception\r\n--        when others then\r\n--            null;\r\n  end;\r\nend loop;\r\nend clear_user;";
                 // Removes carriage returns so that the stored PL/SQL source has plain line feeds.
                 cmd.CommandText = cmd.CommandText.Replace("\r", "");
                 cmd.CommandType = CommandType.Text;
@@ -569,8 +571,8 @@ namespace PribeVia.БазовыеКлассы
         }
 
         /// <summary>
-        /// Reads the instance name and host from v$instance. If that query fails, the values fall
-        /// back to port 1521, instance "xe" and host "localhost". The port is always reset to 1521.
+        /// Reads the instance name and host from v$instance; the caller's port stays. If that query
+        /// fails, the values fall back to port 1521, instance "xe" and host "localhost".
         /// </summary>
         private void ОбновитьИнформациюОСервере(OracleConnection соединение)
         {
@@ -582,7 +584,6 @@ namespace PribeVia.БазовыеКлассы
                     using (OracleDataReader drServerData = cmd.ExecuteReader())
                     {
                         drServerData.Read();
-                        this.Port= ПортПоУмолчанию;
                         this.БД = drServerData.GetString(0);
                         this.Хост = drServerData.GetString(1);
                         drServerData.Close();

@@ -97,10 +97,12 @@ namespace PribeVia.БазовыеКлассы
                     throw new Exception("Не обнаружен файл параметров обновления.");
                 }
                 XmlSerializer s = new XmlSerializer(typeof(ПараметрыОбновления));
-                Stream ReadFileStream = new FileStream(ПутьКФайлуПараметровОбновления, FileMode.Open);
-                ПараметрыОбновления Параметры = (ПараметрыОбновления)s.Deserialize(ReadFileStream);
-                ReadFileStream.Close();
-                return Параметры;
+                using (Stream ReadFileStream = new FileStream(ПутьКФайлуПараметровОбновления, FileMode.Open))
+                {
+                    ПараметрыОбновления Параметры = (ПараметрыОбновления)s.Deserialize(ReadFileStream);
+                    ReadFileStream.Close();
+                    return Параметры;
+                }
             }
             catch
             {            
