@@ -163,15 +163,21 @@ namespace Tests
         }
 
         [Fact]
-        public void ФайлПропалВоВремяЗагрузки_ВсеВставкиОткатываются()
+        public void ФайлПропалВоВремяЗагрузки_ВставкиИУдалениеОткатываются()
         {
-            НоваяСхема("DBU_ERR", false);
-            // архив модуля добавлен последним: к его вставке остальные строки уже вставлены
-            var ошибка = Assert.Throws<Exception>(() =>
-                Загрузить("DBU_ERR", false, количество => File.Delete(модуль + ".bp2")));
-            Assert.StartsWith("Не найден файл", ошибка.Message);
-            Assert.Equal(4, загруженные.Count);
-            Assert.Empty(Строки("DBU_ERR"));
+            НоваяСхема("DBU_ERR", true);
+            // архив модуля добавлен последним: к его вставке остальные строки уже вставлены,
+            // а старые строки удалены (строка того же пути или, с очисткой, все)
+            foreach (bool очистить in new[] { false, true })
+            {
+                var ошибка = Assert.Throws<Exception>(() =>
+                    Загрузить("DBU_ERR", очистить, количество => File.Delete(модуль + ".bp2")));
+                Assert.StartsWith("Не найден файл", ошибка.Message);
+                Assert.Equal(new[] { Path.DirectorySeparatorChar + "Клиент.cfg", @"\старый.dll" },
+                    Строки("DBU_ERR").Keys.OrderBy(п => п, StringComparer.Ordinal));
+                Assert.Equal("0", Строки("DBU_ERR")[Path.DirectorySeparatorChar + "Клиент.cfg"][1]);
+            }
+            Assert.Equal(8, загруженные.Count);
         }
 
         [Fact]

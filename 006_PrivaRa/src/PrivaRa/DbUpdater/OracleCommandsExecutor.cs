@@ -36,7 +36,7 @@ namespace PrivaRa.DbUpdater
         #region События
 
         /// <summary>
-        /// Raised once with the total number of files, before the insert transaction begins.
+        /// Raised once with the total number of files, before the first insert.
         /// </summary>
         public event Action<int> OnFilesUploadStart;
 
@@ -137,11 +137,11 @@ namespace PrivaRa.DbUpdater
                     using (var connection = new OracleConnection(_connectionString))
                     {
                         connection.Open();
+                        OracleTransaction transaction = connection.BeginTransaction();
                         using (OracleCommand command = connection.CreateCommand())
                         {
-                            // The delete runs outside the transaction opened below. Oracle commits
-                            // DDL implicitly, but for this DML the outcome depends on connection
-                            // behaviour that is not shown here.
+                            // The delete runs in the same transaction as the inserts below, so a
+                            // failed upload rolls it back and the old rows stay.
                             if (uploadParams.ClearSchemeBeforeImport)
                             {
                                 _logger.Trace(string.Format("Очистка таблицы {0}", Constants.SourcesTableName));
@@ -208,15 +208,15 @@ namespace PrivaRa.DbUpdater
 
                             long size = 0;
                             FireOnFilesUploadStart(filesToUpload.Count);
-                            using (OracleTransaction transaction = connection.BeginTransaction())
+                            using (transaction)
                             {
                                 try
                                 {
                                     // Пишем в таблицу
                                     foreach (WinClientFileInfo winClientFile in filesToUpload)
                                     {
-                                        // A missing file aborts the whole batch, and every insert
-                                        // is rolled back.
+                                        // A missing file aborts the whole batch, and the delete and
+                                        // every insert are rolled back.
                                         if (!File.Exists(winClientFile.FilePath))
                                         {
                                             string errorMessage = string.Format("Не найден файл {0}", winClientFile.FilePath);
