@@ -87,6 +87,8 @@ namespace PrivaRa.DbUpdater
                 {
                     var xmlSerializer = new XmlSerializer(typeof (UpdateParamsFileHandler));
                     var uph = (UpdateParamsFileHandler) xmlSerializer.Deserialize(fs);
+                    // XmlSerializer fills only the list; the set must know the loaded masks too.
+                    uph._fileMasksSet.UnionWith(uph._masksList);
                     fs.Close();
 
                     return uph;
