@@ -189,7 +189,7 @@ namespace Tests
             });
             СДиалогами(собрать.PerformClick, Сообщение());
             var индикатор = Поле<ProgressBar>(окно, "индикатор");
-            Assert.Equal(new[] { 6, 5 }, new[] { индикатор.Maximum, индикатор.Value });
+            Assert.Equal(new[] { 5, 5 }, new[] { индикатор.Maximum, индикатор.Value });
             СДиалогами(окно.Close, Сообщение(DialogResult.Yes));
             Assert.True(окно.IsDisposed);
 
@@ -223,6 +223,16 @@ namespace Tests
             }
             Assert.Equal(ФайлыАрхива.OrderBy(и => и), Имена(Прочитать(архив)));
             Assert.Equal("2.1.0.17\n*.*.*.*\n", Прочитать(архив).АтрибутыАрхива.ПолучитьПараметр("ВерсииМодулей").Replace("\r", ""));
+
+            // с одним аргументом - окно, как без аргументов
+            старт.Arguments = "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VelroNo.exe") + "\" \"" + проект.ПутьКФайлу + "\"";
+            using (var процесс = Process.Start(старт))
+            {
+                bool завершился = процесс.WaitForExit(5000);
+                if (!завершился)
+                    процесс.Kill();
+                Assert.False(завершился, завершился ? процесс.StandardError.ReadToEnd() : "");
+            }
         }
 
         [Fact]

@@ -89,7 +89,8 @@ namespace VelroNo {
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            // "*" равна любому номеру, поэтому равные версии могут различаться во всех разрядах
+            return 0;
         }
 
         public override string ToString()

@@ -15,8 +15,10 @@ namespace VelroNo
 		/// </summary>
 		public void Выполнить()
 		{
-			ГлавноеОкно Окно = new ГлавноеОкно();
-			Окно.ShowDialog();
+			using (ГлавноеОкно Окно = new ГлавноеОкно())
+			{
+				Окно.ShowDialog();
+			}
 		} // void Выполнить()
 
 		/// <summary>

@@ -69,6 +69,7 @@ namespace VelroNo
             StringBuilder sbТипы = new StringBuilder();
 
             int количествоФайлов = 0;
+            List<string> файлыВерсий = new List<string>();
             foreach (ПараметрыМодуля модуль in Модули)
             {
                 if (!Directory.Exists(модуль.ПутьКИсходникам))
@@ -87,8 +88,11 @@ namespace VelroNo
                 {
                     throw new Exception("Общий модуль может быть задан только для дистрибутива или шаблона");
                 }
-                количествоФайлов += Directory.GetFiles(модуль.ПутьКИсходникам, "*",
-                    (модуль.ТолькоТекущаяПапка) ? SearchOption.TopDirectoryOnly : SearchOption.AllDirectories).Length;
+                // считаются те же файлы, что архивируются ниже: у исходников - только xls и xml
+                SearchOption поиск = (модуль.ТолькоТекущаяПапка) ? SearchOption.TopDirectoryOnly : SearchOption.AllDirectories;
+                количествоФайлов += (модуль.ТипМодуля == ТипМодуля.Исходники)
+                    ? Directory.GetFiles(модуль.ПутьКИсходникам, "*.xls", поиск).Length + Directory.GetFiles(модуль.ПутьКИсходникам, "*.xml", поиск).Length
+                    : Directory.GetFiles(модуль.ПутьКИсходникам, "*", поиск).Length;
             }
             ба.АтрибутыАрхива.УстановитьПараметр("Модули", sb.ToString());
             ба.АтрибутыАрхива.УстановитьПараметр("МаскиМодулей", sbМаска.ToString());
@@ -106,7 +110,8 @@ namespace VelroNo
                 if (модуль.ТипМодуля == ТипМодуля.Исходники)
                 {
                     каталогМодуля = "Сервер\\ИсходныеТексты\\" + модуль.Название;
-                    ба.ДобавитьФайл(каталогМодуля + "\\Версия.Zalnovel", СформироватьФайлВерсии(модуль));
+                    файлыВерсий.Add(СформироватьФайлВерсии(модуль));
+                    ба.ДобавитьФайл(каталогМодуля + "\\Версия.Zalnovel", файлыВерсий[файлыВерсий.Count - 1]);
                     фильтрФайлов.AddRange(Directory.GetFiles(модуль.ПутьКИсходникам, "*.xls",
                         (модуль.ТолькоТекущаяПапка) ? SearchOption.TopDirectoryOnly : SearchOption.AllDirectories));
                     фильтрФайлов.AddRange(Directory.GetFiles(модуль.ПутьКИсходникам, "*.xml",
@@ -143,6 +148,8 @@ namespace VelroNo
 
             УпаковатьБарсАрхив упаковка = new УпаковатьБарсАрхив();
             упаковка.Упаковать(файлРезультата, ба, (Константы.Алгоритм)1);
+            foreach (string файлВерсии in файлыВерсий)
+                File.Delete(файлВерсии);
         }
 
         internal void ДобавитьМодуль(ПараметрыМодуля новыйМодуль)
