@@ -49,6 +49,11 @@ namespace Tests
             var система = загруженные.Дизайнер.УправлениеВерсиями;
             Assert.True(система.ВключитьКонтрольВерсий);
             Assert.Equal("svn://localhost", система.Найти("svn").Соединение);
+
+            // файл не записался (нет папки) - сохранение сообщает об ошибке
+            var вНетПапки = new DormeRix(Path.Combine(папка, "нет", "Приложение.zalnovel"));
+            вНетПапки.Подключение.Сервер = "localhost";
+            Assert.Throws<DormeRixException>(() => вНетПапки.Сохранить());
         }
 
         [Fact]
@@ -109,8 +114,8 @@ namespace Tests
         public void КонтрольнаяСумма()
         {
             File.WriteAllText(Path.Combine(папка, "f.txt"), "abc");
-            // SHA1("abc") = a9993e364706816aba3e25717850c26c9cd0d89d, байты без дополнения нулями
-            Assert.Equal("A9993E36476816ABA3E25717850C26C9CD0D89D", DormeRix.ВычислитьКонтрольнуюСумму(Path.Combine(папка, "f.txt")));
+            // SHA1("abc") = a9993e364706816aba3e25717850c26c9cd0d89d
+            Assert.Equal("A9993E364706816ABA3E25717850C26C9CD0D89D", DormeRix.ВычислитьКонтрольнуюСумму(Path.Combine(папка, "f.txt")));
             Assert.Equal("", DormeRix.ВычислитьКонтрольнуюСумму(Path.Combine(папка, "нет.txt")));
         }
     }

@@ -96,8 +96,9 @@ namespace Zalnovel
                 else
                     throw new DormeRixException("Необходимо сначала загрузить файл с описанием конфигурации");
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                throw new DormeRixException(ex.Message, ex);
             }
         }
 
@@ -127,7 +128,7 @@ namespace Zalnovel
                     byte[] hash = sha1Manager.ComputeHash(data);
                     StringBuilder sb = new StringBuilder();
                     foreach (byte b in hash)
-                        sb.Append(String.Format("{0:X}", b));
+                        sb.Append(String.Format("{0:X2}", b));
                     return sb.ToString();
                 }
                 else
