@@ -231,7 +231,7 @@ namespace Zalnovel.Локализация
                     return
                         "Максимизировать детали";
                 // & makes "П" the access key for this button. Other buttons on the same
-                // card-layout form use "е", "р", "З", "С" and "У". A new caption there should pick
+                // card-layout form use "е", "о", "р", "З", "С" and "У". A new caption there should pick
                 // a letter not already taken.
                 case GridStringId.LayoutViewButtonApply:
                     return
@@ -262,7 +262,7 @@ namespace Zalnovel.Локализация
                 // offers an access key.
                 case GridStringId.LayoutViewButtonCustomizeShow:
                     return
-                        "&Показать окно настройки";
+                        "Показать &окно настройки";
                 case GridStringId.LayoutViewButtonCustomizeHide:
                     return
                         "Закрыть окно настройки";
