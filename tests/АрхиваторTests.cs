@@ -106,9 +106,12 @@ namespace Tests
         public void КонтрольнаяСуммаФайла()
         {
             string путь = Файл("crc.txt", "abc");
-            // MD5("abc") = 900150983cd24fb0d6963f7d28e17f72, байты без дополнения нулями
-            Assert.Equal("90150983CD24FB0D6963F7D28E17F72", BelvinixArchiveUtils.GetFileCrc(путь));
-            Assert.Equal("A9993E36476816ABA3E25717850C26C9CD0D89D", BelvinixArchiveUtils.GetFileCrc(путь, System.Security.Cryptography.SHA1.Create()));
+            // MD5("abc") = 900150983cd24fb0d6963f7d28e17f72, каждый байт - две цифры
+            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", BelvinixArchiveUtils.GetFileCrc(путь));
+            Assert.Equal("A9993E364706816ABA3E25717850C26C9CD0D89D", BelvinixArchiveUtils.GetFileCrc(путь, System.Security.Cryptography.SHA1.Create()));
+            // файл, открытый другим на запись, только читается
+            using (new FileStream(путь, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+                Assert.Equal("900150983CD24FB0D6963F7D28E17F72", BelvinixArchiveUtils.GetFileCrc(путь));
         }
 
         [Fact]

@@ -18,13 +18,12 @@ namespace MineVo
                 alg = MD5.Create();
             }
             string HashStr;
-            using (FileStream fs = File.Open(path, FileMode.Open))
+            using (FileStream fs = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (alg)
                 {
-                    // {0:X} has no zero padding, so a byte below 0x10 gives one hex digit and the
-                    // string length varies.
-                    HashStr = string.Join(string.Empty, alg.ComputeHash(fs).Select(b => string.Format("{0:X}", b)));
+                    // {0:X2} pads each byte to two hex digits, so the string length is fixed.
+                    HashStr = string.Join(string.Empty, alg.ComputeHash(fs).Select(b => string.Format("{0:X2}", b)));
                 }
                 fs.Close();
             }
