@@ -76,6 +76,17 @@ namespace Tests
             using (var поток = new MemoryStream(File.ReadAllBytes(Path.Combine(папка, "обновление.bp2"))))
                 РаспаковатьБарсАрхив.РаспаковатьАрхив(поток, Path.Combine(папка, "поток"));
             Assert.Equal(new string('в', 5000), File.ReadAllText(Path.Combine(папка, "поток", "Версия.Zalnovel")));
+            // поток, отдающий за одно чтение меньше запрошенного (как сеть или канал)
+            using (var поток = new ПотокПоЧастям(File.ReadAllBytes(Path.Combine(папка, "обновление.bp2"))))
+                РаспаковатьБарсАрхив.РаспаковатьАрхив(поток, Path.Combine(папка, "частями"));
+            Assert.Equal("<Отчёт>данные</Отчёт>", File.ReadAllText(Path.Combine(папка, "частями", "Ядро", "Формы", "Отчёт.xml")));
+            Assert.Equal(new string('в', 5000), File.ReadAllText(Path.Combine(папка, "частями", "Версия.Zalnovel")));
+        }
+
+        class ПотокПоЧастям : MemoryStream
+        {
+            public ПотокПоЧастям(byte[] данные) : base(данные) { }
+            public override int Read(byte[] буфер, int смещение, int сколько) => base.Read(буфер, смещение, Math.Min(сколько, 3));
         }
 
         [Fact]

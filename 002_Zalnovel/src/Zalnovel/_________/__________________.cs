@@ -118,16 +118,26 @@ namespace Zalnovel.Архиватор {
             return ЗаписьЧтениеБайтов.ЗаписатьЦелое32(поток, буфер.Length, писатьВПоток) + ЗаписьЧтениеБайтов.ЗаписатьБайты(поток, буфер, писатьВПоток);
         }
         
+        /// <summary>
+        /// Читает из потока указанное количество байтов, повторяя Read, пока он возвращает меньше
+        /// запрошенного; в конце потока недостающие байты остаются нулями
+        /// </summary>
+        internal static void ПрочитатьБайты(Stream поток, Byte[] буфер, Int32 количество) {
+            Int32 прочитано = 0, порция;
+            while(прочитано < количество && (порция = поток.Read(буфер, прочитано, количество - прочитано)) > 0)
+                прочитано += порция;
+        }
+
         internal static Int16 ПрочитатьЦелое16(Stream поток) {
             Byte[] tmp = new Byte[2];
-            // The Read return value is ignored, so at end of stream the missing bytes stay zero.
-            поток.Read(tmp, 0, 2);
+            // At end of stream the missing bytes stay zero.
+            ЗаписьЧтениеБайтов.ПрочитатьБайты(поток, tmp, 2);
             return (Int16)(tmp[0] + ((Int16)tmp[1] << 8));
         }
 
         internal static Int32 ПрочитатьЦелое32(Stream поток) {
             Byte[] tmp = new Byte[4];
-            поток.Read(tmp, 0, 4);
+            ЗаписьЧтениеБайтов.ПрочитатьБайты(поток, tmp, 4);
             // Low and high halves are built separately; for 0xFF 0xFF 0xFF 0xFF the sum wraps to
             // -1 in the default unchecked context.
             UInt32 tmp1 = (UInt32)tmp[0] + ((UInt32)tmp[1] << 8);
