@@ -100,6 +100,9 @@ namespace Tests
             File.SetLastWriteTime(Path.Combine(клиент, "Версия.Zalnovel"), времяНеизменного);
             File.WriteAllText(Path.Combine(клиент, "Ядро", "Формы", "Отчёт.xml"), "старый");
             File.WriteAllText(Path.Combine(клиент, "Своё.txt"), "своё");
+            // файл с тем же именем в другой папке клиента
+            Directory.CreateDirectory(Path.Combine(клиент, "Другая"));
+            File.WriteAllText(Path.Combine(клиент, "Другая", "Отчёт.xml"), "другой");
 
             new РаспаковатьБарсАрхив(архив).UnpackOnlyNewFiles(клиент);
 
@@ -107,10 +110,11 @@ namespace Tests
             Assert.Equal(времяНеизменного, File.GetLastWriteTime(Path.Combine(клиент, "Версия.Zalnovel")));
             Assert.Equal("своё", File.ReadAllText(Path.Combine(клиент, "Своё.txt")));
 
-            // файла нет в клиенте - он копируется на своё место
+            // файла нет в клиенте - он копируется на своё место, одноимённый в другой папке не трогается
             File.Delete(Path.Combine(клиент, "Ядро", "Формы", "Отчёт.xml"));
             new РаспаковатьБарсАрхив(архив).UnpackOnlyNewFiles(клиент);
-            Assert.True(File.Exists(Path.Combine(клиент, "Ядро", "Формы", "Отчёт.xml")));
+            Assert.Equal("<Отчёт>данные</Отчёт>", File.ReadAllText(Path.Combine(клиент, "Ядро", "Формы", "Отчёт.xml")));
+            Assert.Equal("другой", File.ReadAllText(Path.Combine(клиент, "Другая", "Отчёт.xml")));
         }
 
         [Fact]

@@ -302,10 +302,10 @@ namespace Zalnovel.Архиватор
                 {
                     var newfile = new FileInfo(file);
                     FileInfo oldfile = null;
-                    var files = Directory.GetFiles(path, newfile.Name, SearchOption.AllDirectories);
-                    if (files.Length == 1)
+                    var oldpath = Path.Combine(path, newfile.FullName.Substring(tempPath.Length + 1));
+                    if (File.Exists(oldpath))
                     {
-                        oldfile = new FileInfo(files[0]);
+                        oldfile = new FileInfo(oldpath);
                     }
                     if ((oldfile != null) && (!string.Equals(BelvinixArchiveUtils.GetFileCrc(newfile.FullName, null), BelvinixArchiveUtils.GetFileCrc(oldfile.FullName, null))))
                     {
