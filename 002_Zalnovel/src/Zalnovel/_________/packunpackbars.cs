@@ -25,9 +25,11 @@ namespace Zalnovel.Архиватор
 		/// <param name="ТипАлгоритма">Алгоритм для упаковки / GZip, Deflate</param>
 		public void Упаковать(string ПутьКАрхиву, БарсАрхив архив, Алгоритм ТипАлгоритма = Алгоритм.GZip)
 		{
-			System.IO.FileStream Поток = new System.IO.FileStream(ПутьКАрхиву, FileMode.Create);
-			Упаковать(Поток, архив, ТипАлгоритма);
-			Поток.Close();
+			using (System.IO.FileStream Поток = new System.IO.FileStream(ПутьКАрхиву, FileMode.Create))
+			{
+				Упаковать(Поток, архив, ТипАлгоритма);
+				Поток.Close();
+			}
 			System.GC.WaitForPendingFinalizers();
 			System.GC.Collect();
 		}
@@ -257,7 +259,7 @@ namespace Zalnovel.Архиватор
                     {
                         Directory.CreateDirectory(КаталогФайла);
                     }
-                    var Файл = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write);
+                    using (var Файл = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write))
                     using (var Буфер = new MemoryStream())
                     {
                         var БуферЧтения = new Byte[файл.РазмерСжатогоФайла];
@@ -265,14 +267,16 @@ namespace Zalnovel.Архиватор
                         Буфер.Write(БуферЧтения, 0, БуферЧтения.Length);
                         Буфер.Position = 0;
 
-                        var Распаковщик = new GZipStream(Буфер, CompressionMode.Decompress);
-                        //распаковываем в поток
-                        БуферЧтения = new Byte[файл.РазмерФайла];
-                        ЗаписьЧтениеБайтов.ПрочитатьБайты(Распаковщик, БуферЧтения, файл.РазмерФайла);
-                        Файл.Write(БуферЧтения, 0, файл.РазмерФайла);
+                        using (var Распаковщик = new GZipStream(Буфер, CompressionMode.Decompress))
+                        {
+                            //распаковываем в поток
+                            БуферЧтения = new Byte[файл.РазмерФайла];
+                            ЗаписьЧтениеБайтов.ПрочитатьБайты(Распаковщик, БуферЧтения, файл.РазмерФайла);
+                            Файл.Write(БуферЧтения, 0, файл.РазмерФайла);
 
-                        Файл.Close();
-                        Распаковщик.Close();
+                            Файл.Close();
+                            Распаковщик.Close();
+                        }
                     }
                 }
 			}
@@ -295,9 +299,9 @@ namespace Zalnovel.Архиватор
             {
                 Directory.CreateDirectory(tempPath);
             }
-            РаспаковатьВсеФайлы(tempPath);
             try
             {
+                РаспаковатьВсеФайлы(tempPath);
                 foreach (var file in Directory.EnumerateFiles(tempPath, "*.*", SearchOption.AllDirectories))
                 {
                     var newfile = new FileInfo(file);
@@ -382,8 +386,8 @@ namespace Zalnovel.Архиватор
 					if (!Directory.Exists(КаталогФайла)){
 						Directory.CreateDirectory(КаталогФайла);
 					}
-					var Файл1 = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write);
-
+					using (var Файл1 = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write))
+					{
 						using (var Буфер = new MemoryStream())
 						{
 							byte[] БуферЧтения;
@@ -402,6 +406,7 @@ namespace Zalnovel.Архиватор
 							}
 						}
 						Файл1.Close();
+					}
 				}
 			}
 			finally
