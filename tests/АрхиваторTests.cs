@@ -76,6 +76,17 @@ namespace Tests
             using (var поток = new MemoryStream(File.ReadAllBytes(Path.Combine(папка, "обновление.bp2"))))
                 РаспаковатьБарсАрхив.РаспаковатьАрхив(поток, Path.Combine(папка, "поток"));
             Assert.Equal(new string('в', 5000), File.ReadAllText(Path.Combine(папка, "поток", "Версия.Zalnovel")));
+            // поток, отдающий за одно чтение меньше запрошенного (как сеть или канал)
+            using (var поток = new ПотокПоЧастям(File.ReadAllBytes(Path.Combine(папка, "обновление.bp2"))))
+                РаспаковатьБарсАрхив.РаспаковатьАрхив(поток, Path.Combine(папка, "частями"));
+            Assert.Equal("<Отчёт>данные</Отчёт>", File.ReadAllText(Path.Combine(папка, "частями", "Ядро", "Формы", "Отчёт.xml")));
+            Assert.Equal(new string('в', 5000), File.ReadAllText(Path.Combine(папка, "частями", "Версия.Zalnovel")));
+        }
+
+        class ПотокПоЧастям : MemoryStream
+        {
+            public ПотокПоЧастям(byte[] данные) : base(данные) { }
+            public override int Read(byte[] буфер, int смещение, int сколько) => base.Read(буфер, смещение, Math.Min(сколько, 3));
         }
 
         [Fact]
@@ -89,6 +100,9 @@ namespace Tests
             File.SetLastWriteTime(Path.Combine(клиент, "Версия.Zalnovel"), времяНеизменного);
             File.WriteAllText(Path.Combine(клиент, "Ядро", "Формы", "Отчёт.xml"), "старый");
             File.WriteAllText(Path.Combine(клиент, "Своё.txt"), "своё");
+            // файл с тем же именем в другой папке клиента
+            Directory.CreateDirectory(Path.Combine(клиент, "Другая"));
+            File.WriteAllText(Path.Combine(клиент, "Другая", "Отчёт.xml"), "другой");
 
             new РаспаковатьБарсАрхив(архив).UnpackOnlyNewFiles(клиент);
 
@@ -96,19 +110,23 @@ namespace Tests
             Assert.Equal(времяНеизменного, File.GetLastWriteTime(Path.Combine(клиент, "Версия.Zalnovel")));
             Assert.Equal("своё", File.ReadAllText(Path.Combine(клиент, "Своё.txt")));
 
-            // файла нет в клиенте - он копируется на своё место
+            // файла нет в клиенте - он копируется на своё место, одноимённый в другой папке не трогается
             File.Delete(Path.Combine(клиент, "Ядро", "Формы", "Отчёт.xml"));
             new РаспаковатьБарсАрхив(архив).UnpackOnlyNewFiles(клиент);
-            Assert.True(File.Exists(Path.Combine(клиент, "Ядро", "Формы", "Отчёт.xml")));
+            Assert.Equal("<Отчёт>данные</Отчёт>", File.ReadAllText(Path.Combine(клиент, "Ядро", "Формы", "Отчёт.xml")));
+            Assert.Equal("другой", File.ReadAllText(Path.Combine(клиент, "Другая", "Отчёт.xml")));
         }
 
         [Fact]
         public void КонтрольнаяСуммаФайла()
         {
             string путь = Файл("crc.txt", "abc");
-            // MD5("abc") = 900150983cd24fb0d6963f7d28e17f72, байты без дополнения нулями
-            Assert.Equal("90150983CD24FB0D6963F7D28E17F72", BelvinixArchiveUtils.GetFileCrc(путь));
-            Assert.Equal("A9993E36476816ABA3E25717850C26C9CD0D89D", BelvinixArchiveUtils.GetFileCrc(путь, System.Security.Cryptography.SHA1.Create()));
+            // MD5("abc") = 900150983cd24fb0d6963f7d28e17f72, каждый байт - две цифры
+            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", BelvinixArchiveUtils.GetFileCrc(путь));
+            Assert.Equal("A9993E364706816ABA3E25717850C26C9CD0D89D", BelvinixArchiveUtils.GetFileCrc(путь, System.Security.Cryptography.SHA1.Create()));
+            // файл, открытый другим на запись, только читается
+            using (new FileStream(путь, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
+                Assert.Equal("900150983CD24FB0D6963F7D28E17F72", BelvinixArchiveUtils.GetFileCrc(путь));
         }
 
         [Fact]

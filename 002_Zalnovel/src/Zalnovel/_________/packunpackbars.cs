@@ -25,9 +25,11 @@ namespace Zalnovel.Архиватор
 		/// <param name="ТипАлгоритма">Алгоритм для упаковки / GZip, Deflate</param>
 		public void Упаковать(string ПутьКАрхиву, БарсАрхив архив, Алгоритм ТипАлгоритма = Алгоритм.GZip)
 		{
-			System.IO.FileStream Поток = new System.IO.FileStream(ПутьКАрхиву, FileMode.Create);
-			Упаковать(Поток, архив, ТипАлгоритма);
-			Поток.Close();
+			using (System.IO.FileStream Поток = new System.IO.FileStream(ПутьКАрхиву, FileMode.Create))
+			{
+				Упаковать(Поток, архив, ТипАлгоритма);
+				Поток.Close();
+			}
 			System.GC.WaitForPendingFinalizers();
 			System.GC.Collect();
 		}
@@ -257,22 +259,24 @@ namespace Zalnovel.Архиватор
                     {
                         Directory.CreateDirectory(КаталогФайла);
                     }
-                    var Файл = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write);
+                    using (var Файл = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write))
                     using (var Буфер = new MemoryStream())
                     {
                         var БуферЧтения = new Byte[файл.РазмерСжатогоФайла];
-                        ПотокАрхива.Read(БуферЧтения, 0, БуферЧтения.Length);
+                        ЗаписьЧтениеБайтов.ПрочитатьБайты(ПотокАрхива, БуферЧтения, БуферЧтения.Length);
                         Буфер.Write(БуферЧтения, 0, БуферЧтения.Length);
                         Буфер.Position = 0;
 
-                        var Распаковщик = new GZipStream(Буфер, CompressionMode.Decompress);
-                        //распаковываем в поток
-                        БуферЧтения = new Byte[файл.РазмерФайла];
-                        Распаковщик.Read(БуферЧтения, 0, файл.РазмерФайла);
-                        Файл.Write(БуферЧтения, 0, файл.РазмерФайла);
+                        using (var Распаковщик = new GZipStream(Буфер, CompressionMode.Decompress))
+                        {
+                            //распаковываем в поток
+                            БуферЧтения = new Byte[файл.РазмерФайла];
+                            ЗаписьЧтениеБайтов.ПрочитатьБайты(Распаковщик, БуферЧтения, файл.РазмерФайла);
+                            Файл.Write(БуферЧтения, 0, файл.РазмерФайла);
 
-                        Файл.Close();
-                        Распаковщик.Close();
+                            Файл.Close();
+                            Распаковщик.Close();
+                        }
                     }
                 }
 			}
@@ -295,17 +299,17 @@ namespace Zalnovel.Архиватор
             {
                 Directory.CreateDirectory(tempPath);
             }
-            РаспаковатьВсеФайлы(tempPath);
             try
             {
+                РаспаковатьВсеФайлы(tempPath);
                 foreach (var file in Directory.EnumerateFiles(tempPath, "*.*", SearchOption.AllDirectories))
                 {
                     var newfile = new FileInfo(file);
                     FileInfo oldfile = null;
-                    var files = Directory.GetFiles(path, newfile.Name, SearchOption.AllDirectories);
-                    if (files.Length == 1)
+                    var oldpath = Path.Combine(path, newfile.FullName.Substring(tempPath.Length + 1));
+                    if (File.Exists(oldpath))
                     {
-                        oldfile = new FileInfo(files[0]);
+                        oldfile = new FileInfo(oldpath);
                     }
                     if ((oldfile != null) && (!string.Equals(BelvinixArchiveUtils.GetFileCrc(newfile.FullName, null), BelvinixArchiveUtils.GetFileCrc(oldfile.FullName, null))))
                     {
@@ -382,14 +386,14 @@ namespace Zalnovel.Архиватор
 					if (!Directory.Exists(КаталогФайла)){
 						Directory.CreateDirectory(КаталогФайла);
 					}
-					var Файл1 = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write);
-
+					using (var Файл1 = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write))
+					{
 						using (var Буфер = new MemoryStream())
 						{
 							byte[] БуферЧтения;
 
 							var БуферЧтенияtemp = new byte[Файл.РазмерСжатогоФайла];
-							ПотокАрхива.Read(БуферЧтенияtemp, 0, БуферЧтенияtemp.Length);
+							ЗаписьЧтениеБайтов.ПрочитатьБайты(ПотокАрхива, БуферЧтенияtemp, БуферЧтенияtemp.Length);
 							Буфер.Write(БуферЧтенияtemp, 0, БуферЧтенияtemp.Length);
 
 							Буфер.Position = 0;
@@ -397,11 +401,12 @@ namespace Zalnovel.Архиватор
 							{
 								//распаковываем в поток
 								БуферЧтения = new Byte[Файл.РазмерФайла];
-								Распаковщик.Read(БуферЧтения, 0, Файл.РазмерФайла);
+								ЗаписьЧтениеБайтов.ПрочитатьБайты(Распаковщик, БуферЧтения, Файл.РазмерФайла);
 								Файл1.Write(БуферЧтения, 0, Файл.РазмерФайла);
 							}
 						}
 						Файл1.Close();
+					}
 				}
 			}
 			finally
@@ -424,14 +429,14 @@ namespace Zalnovel.Архиватор
 			Int32 Пофикс = System.Text.Encoding.ASCII.GetByteCount("BELVINIX ARCHIVE");
 			ПотокАрхива.Seek(0, SeekOrigin.Begin);
 			var Буфер = new Byte[Пофикс];
-			ПотокАрхива.Read(Буфер, 0, Пофикс);
+			ЗаписьЧтениеБайтов.ПрочитатьБайты(ПотокАрхива, Буфер, Пофикс);
 			var БайтПрефикса = System.Text.Encoding.ASCII.GetString(Буфер);
 			if (БайтПрефикса != "BELVINIX ARCHIVE")
 			{
 				throw new Exception("Не верный формат файла");
 			}
 
-            ПотокАрхива.Read(Архив.версияАрхиватора, 0, sizeof(UInt16));
+            ЗаписьЧтениеБайтов.ПрочитатьБайты(ПотокАрхива, Архив.версияАрхиватора, sizeof(UInt16));
 			алгоритм = (Алгоритм) ПотокАрхива.ReadByte();
 		}
 		/// <summary>
