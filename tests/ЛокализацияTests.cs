@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DevExpress.XtraBelvinix.Customization;
-using DevExpress.XtraBelvinix.Localization;
+using DevExpress.XtraBars.Customization;
+using DevExpress.XtraBars.Localization;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraLayout.Localization;
@@ -39,7 +39,7 @@ namespace Tests
             Assert.Equal("Настройка панели", LayoutLocalizer.Active.GetLocalizedString(LayoutStringId.CustomizationFormTitle));
             Assert.Equal("Общий итог", PivotGridLocalizer.Active.GetLocalizedString(PivotGridStringId.GrandTotal));
             Assert.Equal("Сортировать по возрастанию", TreeListLocalizer.Active.GetLocalizedString(TreeListStringId.MenuColumnSortAscending));
-            Assert.Equal("Новая панель", BarLocalizer.Active.GetLocalizedString(BarString.ToolBelvinix_NewToolBar));
+            Assert.Equal("Новая панель", BarLocalizer.Active.GetLocalizedString(BarString.ToolBars_NewToolBar));
             Assert.Equal("", BarLocalizer.Active.GetLocalizedString(BarString.NFM));
 
             // Идентификатор, которого нет в перечне локализатора, получает текст базового локализатора

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraBelvinix.Customization;
-using DevExpress.XtraBelvinix.Localization;
+using DevExpress.XtraBars.Customization;
+using DevExpress.XtraBars.Localization;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraLayout.Localization;
@@ -30,7 +30,7 @@ class Program
         Console.WriteLine("Раскладка: " + LayoutLocalizer.Active.GetLocalizedString(LayoutStringId.CustomizationFormTitle));
         Console.WriteLine("Сводная таблица: " + PivotGridLocalizer.Active.GetLocalizedString(PivotGridStringId.GrandTotal));
         Console.WriteLine("Дерево: " + TreeListLocalizer.Active.GetLocalizedString(TreeListStringId.MenuColumnSortAscending));
-        Console.WriteLine("Панели: " + BarLocalizer.Active.GetLocalizedString(BarString.ToolBelvinix_NewToolBar));
+        Console.WriteLine("Панели: " + BarLocalizer.Active.GetLocalizedString(BarString.ToolBars_NewToolBar));
 
         Console.WriteLine(ЛокализацияИсключенийСервераБД.ПолучитьОписание("ORA-00942: table or view does not exist"));
         Console.WriteLine(ЛокализацияИсключенийСервераБД.ПолучитьОписание(1017));

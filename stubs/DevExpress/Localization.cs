@@ -191,14 +191,14 @@ namespace DevExpress.XtraTreeList.Localization
     }
 }
 
-namespace DevExpress.XtraBelvinix.Localization
+namespace DevExpress.XtraBars.Localization
 {
     /// <summary>Идентификаторы строк панелей инструментов (те, что называет код).</summary>
     public enum BarString
     {
         NFM, MenuEditor_BarTitle, ReplaceBarWarning, CategoryCaption_Options, MenuEditor_btnClearBar,
-        MenuEditor_btnCustomize, MenuEditor_pmCommandMenu, MenuEditor_FormTitle, NewBar_lbCaption, ToolBelvinix_NewToolBar,
-        ToolBelvinix_UserToolBar, CategoryCaption_RenameDlg, CategoryName_Options, MenuAnimation_Default, MenuAnimation_No,
+        MenuEditor_btnCustomize, MenuEditor_pmCommandMenu, MenuEditor_FormTitle, NewBar_lbCaption, ToolBars_NewToolBar,
+        ToolBars_UserToolBar, CategoryCaption_RenameDlg, CategoryName_Options, MenuAnimation_Default, MenuAnimation_No,
         MenuAnimation_Slide, MenuAnimation_Unfold, MenuAnimation_UnfoldFromCorner, MenuAnimation_Random, MoveLinksUp,
         MoveLinksDown, RemoveFromQuickAccess, AddToQuickAccess, HideMenuBar, AllCategories,
         UnassignedCommands, UnassignedComponentsItem, AllCommandsItem, UnassignedComponentsGroup, AllCommandsGroup
@@ -216,9 +216,9 @@ namespace DevExpress.XtraBelvinix.Localization
         public virtual string GetLocalizedString(BarString id) { return id.ToString(); }
 
         /// <summary>Содержимое диалога настройки панелей; наследник подменяет его своим.</summary>
-        protected virtual DevExpress.XtraBelvinix.Customization.CustomizationControl CreateCustomizationControl()
+        protected virtual DevExpress.XtraBars.Customization.CustomizationControl CreateCustomizationControl()
         {
-            return new DevExpress.XtraBelvinix.Customization.CustomizationControl();
+            return new DevExpress.XtraBars.Customization.CustomizationControl();
         }
     }
 }

@@ -1,13 +1,13 @@
 // Заменитель (stand-in) коммерческого набора DevExpress WinForms: только то, что вызывает код проекта.
-// Панели инструментов (в этом наборе пространство имён XtraBelvinix): содержимое диалога настройки панелей.
+// Панели инструментов (пространство имён XtraBars): содержимое диалога настройки панелей.
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.XtraBelvinix.Localization;
+using DevExpress.XtraBars.Localization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 
-namespace DevExpress.XtraBelvinix.Customization
+namespace DevExpress.XtraBars.Customization
 {
     /// <summary>
     /// Диалог настройки панелей: вкладки «панели», «команды», «параметры» и кнопка закрытия.
@@ -19,7 +19,7 @@ namespace DevExpress.XtraBelvinix.Customization
         protected TabPage tpToolbars, tpCommands, tpOptions;
         protected LabelControl lbToolbarCaption, lbCategoriesCaption, lbCommandsCaption, lbDescCaption;
         protected LabelControl lbOptions_PCaption, lbOptions_Other, lbOptions_MenuAnimation;
-        protected ListBoxControl toolBelvinixList, lbCategories, lbCommands;
+        protected ListBoxControl toolBarsList, lbCategories, lbCommands;
         protected SimpleButton btNewBar, btRenameBar, btDeleteBar, btResetBar, btOptions_Reset, btClose;
         protected CheckEdit cbOptionsShowFullMenus, cbOptions_showFullMenusAfterDelay, cbOptions_largeIcons;
         protected CheckEdit cbOptions_showTips, cbOptions_ShowShortcutInTips;
@@ -40,7 +40,7 @@ namespace DevExpress.XtraBelvinix.Customization
             btClose.Click += (s, e) => { if (FindForm() != null) FindForm().Close(); };
 
             lbToolbarCaption = Надпись(tpToolbars, "Toolbars:", 8, 8);
-            toolBelvinixList = Список(tpToolbars, 8, 26, 220, 180);
+            toolBarsList = Список(tpToolbars, 8, 26, 220, 180);
             btNewBar = Кнопка(tpToolbars, "&New...", 236, 26, 110);
             btRenameBar = Кнопка(tpToolbars, "Rename...", 236, 54, 110);
             btDeleteBar = Кнопка(tpToolbars, "Delete", 236, 82, 110);

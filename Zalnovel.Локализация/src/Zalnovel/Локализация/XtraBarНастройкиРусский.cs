@@ -10,7 +10,7 @@ namespace Zalnovel.Локализация
 	/// This is the toolbar customization dialog with its captions, button texts and tab titles set
 	/// in Russian. Layout and behaviour come from the base customization control.
 	/// </summary>
-	public class XtraBarНастройкиРусский : DevExpress.XtraBelvinix.Customization.CustomizationControl
+	public class XtraBarНастройкиРусский : DevExpress.XtraBars.Customization.CustomizationControl
 	{
 		/// <summary> 
 		/// Required designer variable.
@@ -66,7 +66,7 @@ namespace Zalnovel.Локализация
 			this.tpOptions.SuspendLayout();
 			this.tpCommands.SuspendLayout();
 			this.tpToolbars.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.toolBelvinixList)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.toolBarsList)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.lbCommands)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.lbCategories)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.cbOptionsShowFullMenus.Properties)).BeginInit();
@@ -187,7 +187,7 @@ namespace Zalnovel.Локализация
 			this.tpOptions.ResumeLayout(false);
 			this.tpCommands.ResumeLayout(false);
 			this.tpToolbars.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.toolBelvinixList)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.toolBarsList)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.lbCommands)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.lbCategories)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.cbOptionsShowFullMenus.Properties)).EndInit();

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
-using DevExpress.XtraBelvinix.Localization;
-using DevExpress.XtraBelvinix.Customization;
+using DevExpress.XtraBars.Localization;
+using DevExpress.XtraBars.Customization;
 
 namespace Zalnovel.Локализация
 {
@@ -43,9 +43,9 @@ namespace Zalnovel.Локализация
                     return "Редактор выпадающего меню";
                 case BarString.NewBar_lbCaption://текст над полем тела для новых панелей
                     return "&Название панели:";
-                case BarString.ToolBelvinix_NewToolBar:
+                case BarString.ToolBars_NewToolBar:
                     return "Новая панель";
-                case BarString.ToolBelvinix_UserToolBar:
+                case BarString.ToolBars_UserToolBar:
                     // {0} receives a value when the caption is formatted, so keep the placeholder.
                     return "Пользователя {0}";
                 case BarString.CategoryCaption_RenameDlg://Заголовок формы переименования
