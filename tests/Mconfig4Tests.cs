@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// mconfig4: перенаправление версии Oracle.DataAccess в machine.config (007)
+    /// mconfig4: перенаправление версии Oracle.DataAccess в machine.config
     /// </summary>
     public class Mconfig4Tests : IDisposable
     {
