@@ -95,9 +95,9 @@ namespace mconfig4
             string version = null;
             // When several matching DLLs exist, the version of the last one enumerated wins; with
             // none, null is returned and Main exits.
-            foreach (var dllPath in dllPaths.Where(fp => fp.Contains(osBit)).Select(FileVersionInfo.GetVersionInfo))
+            foreach (var versionInfo in dllPaths.Where(fp => fp.Contains(osBit)).Select(FileVersionInfo.GetVersionInfo))
             {
-                version = $"{dllPath.FileMajorPart}.{dllPath.FileMinorPart}.{dllPath.FileBuildPart}.{dllPath.FilePrivatePart}";
+                version = $"{versionInfo.FileMajorPart}.{versionInfo.FileMinorPart}.{versionInfo.FileBuildPart}.{versionInfo.FilePrivatePart}";
             }
 
             return version;
