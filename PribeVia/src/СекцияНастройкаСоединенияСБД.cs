@@ -10,7 +10,7 @@ namespace PribeVia
         {
             КакДБА = true;
             Sid = "xe";
-            Порт = 1521.ToString();
+            Порт = БазовыеКлассы.РабочаяСхема.ПортПоУмолчанию.ToString();
         }
         /// <summary>
         /// Порт.

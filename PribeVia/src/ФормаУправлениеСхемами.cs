@@ -128,7 +128,7 @@ namespace PribeVia
                         try { схема.Проект = (string)считыватель["PROJECT"]; }
                         catch { схема.Проект = String.Empty; }
                         try { схема.Port = Convert.ToInt32(считыватель["PORT"]); }
-                        catch { схема.Port = 1521; }
+                        catch { схема.Port = РабочаяСхема.ПортПоУмолчанию; }
 
                         рабочиеСхемы.Add(схема);
                     }
