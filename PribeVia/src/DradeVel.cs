@@ -119,16 +119,16 @@ namespace PribeVia
                                     // The temporary blob is filled before it is bound. The command
                                     // runs inside this using block, so the blob is still alive
                                     // during the insert.
-                                    using (OracleBlob КоннектбдОб = new OracleBlob(соединение))
+                                    using (OracleBlob блоб = new OracleBlob(соединение))
                                     {
                                         Byte[] буфер = File.ReadAllBytes(файлДляВставкиНаСервер);
-                                        КоннектбдОб.Write(буфер, 0, буфер.Length);
+                                        блоб.Write(буфер, 0, буфер.Length);
                                         // FILE_SIZE is stored in whole kilobytes, rounded down by
                                         // integer division. For example, 1,500,000 bytes / 1024 =
                                         // 1464. An archive under 1024 bytes is stored as 0. The
                                         // form labels this value "Размер файла (КБ)".
                                         FILE_SIZE.Value = буфер.LongLength / 1024;
-                                        FILE_CONTENT.Value = КоннектбдОб;
+                                        FILE_CONTENT.Value = блоб;
                                         комманда.ExecuteNonQuery();
                                         // The labels, the checkbox state and the flag are re-read
                                         // from the table after the write succeeds, so the form
@@ -189,12 +189,12 @@ namespace PribeVia
                                     FILE_NAME.Value = "ДистрибутивСтартера.bp2";
                                     FILE_VERSION.Value = FileVersionInfo.GetVersionInfo(openFileDialog.FileName).FileVersion;
                                     NOT_USED.Value = 1;
-                                    using (OracleBlob КоннектбдОб = new OracleBlob(соединение))
+                                    using (OracleBlob блоб = new OracleBlob(соединение))
                                     {
                                         Byte[] буфер = File.ReadAllBytes(файлДляВставкиНаСервер);
-                                        КоннектбдОб.Write(буфер, 0, буфер.Length);
+                                        блоб.Write(буфер, 0, буфер.Length);
                                         FILE_SIZE.Value = буфер.LongLength / 1024;
-                                        FILE_CONTENT.Value = КоннектбдОб;
+                                        FILE_CONTENT.Value = блоб;
                                         комманда.ExecuteNonQuery();
                                         ПроверитьНаличиеЭталонногоДистрибутива();
                                     }
