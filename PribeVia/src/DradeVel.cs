@@ -136,7 +136,7 @@ namespace PribeVia
                                         ПроверитьНаличиеЭталонногоДистрибутива();
                                     }
                                 }
-                                catch (Exception ник) { throw new Exception(ник.Message); }
+                                catch (Exception исключение) { throw new Exception(исключение.Message); }
                                 finally
                                 {
                                     this.Cursor = Cursors.Default;
@@ -199,7 +199,7 @@ namespace PribeVia
                                         ПроверитьНаличиеЭталонногоДистрибутива();
                                     }
                                 }
-                                catch (Exception ник) { throw new Exception(ник.Message); }
+                                catch (Exception исключение) { throw new Exception(исключение.Message); }
                                 finally
                                 {
                                     this.Cursor = Cursors.Default;
@@ -335,7 +335,7 @@ namespace PribeVia
                         отсутствуетДистрибутив = false;
                     }
                 }
-                catch (Exception ник) { отсутствуетДистрибутив = true; ФормаПоказаИсключительнойСитуации.Показать("", ник); }
+                catch (Exception исключение) { отсутствуетДистрибутив = true; ФормаПоказаИсключительнойСитуации.Показать("", исключение); }
                 finally
                 {
                     // With no package stored, the fields show placeholder text and both delete and
@@ -373,7 +373,7 @@ namespace PribeVia
                                 };
                                 чтениедатаридера.Close();
                             }
-                            catch (Exception ник) { ФормаПоказаИсключительнойСитуации.Показать("", ник); }
+                            catch (Exception исключение) { ФормаПоказаИсключительнойСитуации.Показать("", исключение); }
                         }
                     }
                 }
@@ -413,7 +413,7 @@ namespace PribeVia
                         Refresh();
                     }
                 }
-                catch (Exception ник) { throw new Exception(ник.Message); }
+                catch (Exception исключение) { throw new Exception(исключение.Message); }
                 finally { this.Cursor = Cursors.Default; }
             }
         }
@@ -449,7 +449,7 @@ namespace PribeVia
                                 NOT_USED.Value = 1;
                                 комманда.ExecuteNonQuery();
                             }
-                            catch (Exception ник) { throw new Exception(ник.Message); }
+                            catch (Exception исключение) { throw new Exception(исключение.Message); }
                         }
                     }
                     else // В обратном случае - выполняем
@@ -466,7 +466,7 @@ namespace PribeVia
                                 NOT_USED.Value = 0;
                                 комманда.ExecuteNonQuery();
                             }
-                            catch (Exception ник) { throw new Exception(ник.Message); }
+                            catch (Exception исключение) { throw new Exception(исключение.Message); }
                         }
                     }
                 }
