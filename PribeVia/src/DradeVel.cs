@@ -119,16 +119,16 @@ namespace PribeVia
                                     // The temporary blob is filled before it is bound. The command
                                     // runs inside this using block, so the blob is still alive
                                     // during the insert.
-                                    using (OracleBlob КоннектбдОб = new OracleBlob(соединение))
+                                    using (OracleBlob блоб = new OracleBlob(соединение))
                                     {
                                         Byte[] буфер = File.ReadAllBytes(файлДляВставкиНаСервер);
-                                        КоннектбдОб.Write(буфер, 0, буфер.Length);
+                                        блоб.Write(буфер, 0, буфер.Length);
                                         // FILE_SIZE is stored in whole kilobytes, rounded down by
                                         // integer division. For example, 1,500,000 bytes / 1024 =
                                         // 1464. An archive under 1024 bytes is stored as 0. The
                                         // form labels this value "Размер файла (КБ)".
                                         FILE_SIZE.Value = буфер.LongLength / 1024;
-                                        FILE_CONTENT.Value = КоннектбдОб;
+                                        FILE_CONTENT.Value = блоб;
                                         комманда.ExecuteNonQuery();
                                         // The labels, the checkbox state and the flag are re-read
                                         // from the table after the write succeeds, so the form
@@ -136,7 +136,7 @@ namespace PribeVia
                                         ПроверитьНаличиеЭталонногоДистрибутива();
                                     }
                                 }
-                                catch (Exception ник) { throw new Exception(ник.Message); }
+                                catch (Exception исключение) { throw new Exception(исключение.Message); }
                                 finally
                                 {
                                     this.Cursor = Cursors.Default;
@@ -189,17 +189,17 @@ namespace PribeVia
                                     FILE_NAME.Value = "ДистрибутивСтартера.bp2";
                                     FILE_VERSION.Value = FileVersionInfo.GetVersionInfo(openFileDialog.FileName).FileVersion;
                                     NOT_USED.Value = 1;
-                                    using (OracleBlob КоннектбдОб = new OracleBlob(соединение))
+                                    using (OracleBlob блоб = new OracleBlob(соединение))
                                     {
                                         Byte[] буфер = File.ReadAllBytes(файлДляВставкиНаСервер);
-                                        КоннектбдОб.Write(буфер, 0, буфер.Length);
+                                        блоб.Write(буфер, 0, буфер.Length);
                                         FILE_SIZE.Value = буфер.LongLength / 1024;
-                                        FILE_CONTENT.Value = КоннектбдОб;
+                                        FILE_CONTENT.Value = блоб;
                                         комманда.ExecuteNonQuery();
                                         ПроверитьНаличиеЭталонногоДистрибутива();
                                     }
                                 }
-                                catch (Exception ник) { throw new Exception(ник.Message); }
+                                catch (Exception исключение) { throw new Exception(исключение.Message); }
                                 finally
                                 {
                                     this.Cursor = Cursors.Default;
@@ -335,7 +335,7 @@ namespace PribeVia
                         отсутствуетДистрибутив = false;
                     }
                 }
-                catch (Exception ник) { отсутствуетДистрибутив = true; ФормаПоказаИсключительнойСитуации.Показать("", ник); }
+                catch (Exception исключение) { отсутствуетДистрибутив = true; ФормаПоказаИсключительнойСитуации.Показать("", исключение); }
                 finally
                 {
                     // With no package stored, the fields show placeholder text and both delete and
@@ -373,7 +373,7 @@ namespace PribeVia
                                 };
                                 чтениедатаридера.Close();
                             }
-                            catch (Exception ник) { ФормаПоказаИсключительнойСитуации.Показать("", ник); }
+                            catch (Exception исключение) { ФормаПоказаИсключительнойСитуации.Показать("", исключение); }
                         }
                     }
                 }
@@ -413,7 +413,7 @@ namespace PribeVia
                         Refresh();
                     }
                 }
-                catch (Exception ник) { throw new Exception(ник.Message); }
+                catch (Exception исключение) { throw new Exception(исключение.Message); }
                 finally { this.Cursor = Cursors.Default; }
             }
         }
@@ -449,7 +449,7 @@ namespace PribeVia
                                 NOT_USED.Value = 1;
                                 комманда.ExecuteNonQuery();
                             }
-                            catch (Exception ник) { throw new Exception(ник.Message); }
+                            catch (Exception исключение) { throw new Exception(исключение.Message); }
                         }
                     }
                     else // В обратном случае - выполняем
@@ -466,7 +466,7 @@ namespace PribeVia
                                 NOT_USED.Value = 0;
                                 комманда.ExecuteNonQuery();
                             }
-                            catch (Exception ник) { throw new Exception(ник.Message); }
+                            catch (Exception исключение) { throw new Exception(исключение.Message); }
                         }
                     }
                 }
