@@ -108,7 +108,7 @@ namespace PribeVia
                     команда.CommandText = "select * from BELVINIX.BELVINIX_EXTSTORE " +
                                           "where RESOURCE_ID='Хороших Винни-пухов Много Не Бывает'";
 
-                    Object count = команда.ExecuteScalar();
+                    команда.ExecuteScalar();
                     таблицыНЕсуществует = false;
                 }
                 catch
