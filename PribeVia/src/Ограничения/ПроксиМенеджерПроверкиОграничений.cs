@@ -141,8 +141,7 @@ namespace PribeVia.Ограничения
         /// </summary>
         private static BelvinixDeployment.Domain.InstallationDescription ПолучитьОписаниеСхемы(РабочаяСхема схема)
         {
-            BelvinixDeployment.Domain.InstallationDescription информация =
-                new BelvinixDeployment.Domain.InstallationDescription()
+            return new BelvinixDeployment.Domain.InstallationDescription()
                 {
                     Id = схема.ID,
                     Name = схема.Название,
@@ -155,7 +154,6 @@ namespace PribeVia.Ограничения
                     Project = схема.Проект,
                     IsAuthenticationServerUsed = схема.ИспользоватьСерверАутентификации
                 };
-            return информация;
         }
     }
 }
