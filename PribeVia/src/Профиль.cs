@@ -5,7 +5,7 @@ namespace PribeVia
     /// </summary>
     public class Профиль
     {
-        private int @id;
+        private int id;
         /// <summary>
         /// Id.
         /// </summary>

@@ -303,7 +303,7 @@ namespace PribeVia.БазовыеКлассы
                 // the server path depends on the archive path sharing root's prefix. For
                 // "C:\c\Comp" and "C:\c\Comp.bp2" this leaves ".bp2" after the base folder.
                 ФайлОписание.ПутьНаСервере = БазовыйКаталог + (СобранныйАрхив.Remove(0, root.Length));
-                Результат.Add((ФайлОписание));
+                Результат.Add(ФайлОписание);
             }
             return Результат;
         }
