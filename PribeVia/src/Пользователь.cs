@@ -12,7 +12,7 @@ namespace PribeVia
         /// <summary>
         /// Grants DBA on creation only when set. It defaults to false, unlike the other role flags.
         /// </summary>
-        public bool рольДВА;
+        public bool рольDBA;
         private bool неИзменятьПользователяORACLE;
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace PribeVia
                     команда.ExecuteNonQuery();
                     // Grants are issued one by one after create user. If one fails, the user stays
                     // created with only the earlier grants.
-                    if (рольДВА)
+                    if (рольDBA)
                     {
                         команда.CommandText = "grant dba to " + ПроверитьИдентификатор(наименование);
                         команда.ExecuteNonQuery();
