@@ -8,7 +8,7 @@ using Zalnovel;
 namespace Tests
 {
     /// <summary>
-    /// Файл настроек приложения DormeRix и его разделы (003)
+    /// Файл настроек приложения DormeRix и его разделы
     /// </summary>
     public class НастройкиTests : IDisposable
     {
