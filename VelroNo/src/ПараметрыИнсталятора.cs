@@ -126,8 +126,7 @@ namespace VelroNo
                 {
                     string имяФайла = Path.GetFileName(файл);
                     string локальныйПуть = файл.Substring(модуль.ПутьКИсходникам.Length + 1, файл.Length - модуль.ПутьКИсходникам.Length - 1);
-                    bool служебныйФайл = !словарСлужебныхФайлов.ContainsKey(имяФайла.ToUpper());
-                    if (служебныйФайл)
+                    if (!словарСлужебныхФайлов.ContainsKey(имяФайла.ToUpper()))
                         ба.ДобавитьФайл(Path.Combine(каталогМодуля,локальныйПуть), файл);
 
                     if (ПриАрхивацииСледующегоФайла != null)
