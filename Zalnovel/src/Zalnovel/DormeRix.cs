@@ -346,18 +346,18 @@ namespace Zalnovel
         {
             try
             {
-                List<string> списокЗапатых = new List<string>();
+                List<string> списокЗначений = new List<string>();
 
                 XmlNodeList nodeList = дерево.SelectNodes(xpath);
                 if (nodeList == null)
-                    return списокЗапатых;
+                    return списокЗначений;
 
                 foreach (XmlNode node in nodeList)
                 {
-                    списокЗапатых.Add(node.InnerText);
+                    списокЗначений.Add(node.InnerText);
                 }
 
-                return списокЗапатых;
+                return списокЗначений;
             }
             catch (Exception ex)
             {
