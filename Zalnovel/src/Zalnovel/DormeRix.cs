@@ -236,7 +236,7 @@ namespace Zalnovel
         /// <returns>Возвращает ссылку на последний созданный или найденный узел или nul, если возникла ошибка</returns>
         internal XmlNode СоздатьУзелДерева(string путьВДереве)
         {
-            XmlNode недобавленныйЭлемент = null;
+            XmlNode текущийУзел = null;
 
             try
             {
@@ -244,12 +244,12 @@ namespace Zalnovel
                     throw new DormeRixException("Необходимо сначала загрузить файл с описанием конфигурации");
 
                 // собственно, добавляем саму конфигурацию
-                недобавленныйЭлемент = дерево.SelectSingleNode(КОРНЕВОЙ_ЭЛЕМЕНТ);
-                if (недобавленныйЭлемент == null)
+                текущийУзел = дерево.SelectSingleNode(КОРНЕВОЙ_ЭЛЕМЕНТ);
+                if (текущийУзел == null)
                 {
                     // если корневого элемента не существует - создаем его
-                    недобавленныйЭлемент = дерево.CreateNode(XmlNodeType.Element, КОРНЕВОЙ_ЭЛЕМЕНТ, "");
-                    дерево.AppendChild(недобавленныйЭлемент);
+                    текущийУзел = дерево.CreateNode(XmlNodeType.Element, КОРНЕВОЙ_ЭЛЕМЕНТ, "");
+                    дерево.AppendChild(текущийУзел);
                 }
 
                 // удаляем завершающий слэш в конце пути
@@ -263,13 +263,13 @@ namespace Zalnovel
                     bool добавленныйОбъект = false;   // признак того, что объект уже добавлен в дерево
 
                     // проверяем наличие параметра в дереве
-                    foreach (XmlNode node in недобавленныйЭлемент)
+                    foreach (XmlNode node in текущийУзел)
                     {
                         if (node.Name == элементДерева)
                         {
                             // если элемент найден - используем его дальше
                             добавленныйОбъект = true;
-                            недобавленныйЭлемент = node;
+                            текущийУзел = node;
                             break;
                         }
                     }
@@ -278,7 +278,7 @@ namespace Zalnovel
                     {
                         // добавляем недостающий раздел в дерево
                         XmlNode node = дерево.CreateNode(XmlNodeType.Element, элементДерева, "");
-                        недобавленныйЭлемент = недобавленныйЭлемент.AppendChild(node);
+                        текущийУзел = текущийУзел.AppendChild(node);
                     }
                 }
             }
@@ -286,7 +286,7 @@ namespace Zalnovel
             {
                 throw new DormeRixException(ex.Message, ex);
             }
-            return недобавленныйЭлемент;
+            return текущийУзел;
         }
 
         /// <summary>
