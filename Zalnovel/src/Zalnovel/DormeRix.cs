@@ -169,12 +169,10 @@ namespace Zalnovel
                              ")\n";
                 }
 
-                string строкаСоединения = "Data Source=" + server +
-                                          ";User Id=" + Подключение.ИмяПользователя +
-                                          ";Password=" + Подключение.Пароль +
-                                          ";";
-
-                return строкаСоединения;
+                return "Data Source=" + server +
+                       ";User Id=" + Подключение.ИмяПользователя +
+                       ";Password=" + Подключение.Пароль +
+                       ";";
             }
         }
 
