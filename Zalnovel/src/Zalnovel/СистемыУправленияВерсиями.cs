@@ -115,17 +115,17 @@ namespace Zalnovel
         {
             get
             {
-                int системаУправленияВерсиями = -1;
+                int индекс = -1;
 
                 for (int iVersionControl = 0; iVersionControl < спискоСистемКонтроляВерсий.Count; iVersionControl++)
                 {
                     if (спискоСистемКонтроляВерсий[iVersionControl].Используется)
                     {
-                        системаУправленияВерсиями = iVersionControl;
+                        индекс = iVersionControl;
                         break;
                     }
                 }
-                return системаУправленияВерсиями;
+                return индекс;
             }
         }
 
