@@ -187,8 +187,8 @@ namespace VelroNo
             XmlElement xpВерсия = xd.CreateElement("Версия");
             xd.AppendChild(xpВерсия);
 
-            XmlDeclaration ss = xd.CreateXmlDeclaration("1.0", "UTF-8", "yes");
-            xd.InsertBefore(ss, xpВерсия);
+            XmlDeclaration объявление = xd.CreateXmlDeclaration("1.0", "UTF-8", "yes");
+            xd.InsertBefore(объявление, xpВерсия);
 
             XmlElement xpОсновная = xd.CreateElement("Основная");
             xpОсновная.InnerText = модуль.СтаршаяВерсия + "." + модуль.МладшаяВерсия;
