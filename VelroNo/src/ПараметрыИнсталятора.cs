@@ -126,8 +126,7 @@ namespace VelroNo
                 {
                     string имяФайла = Path.GetFileName(файл);
                     string локальныйПуть = файл.Substring(модуль.ПутьКИсходникам.Length + 1, файл.Length - модуль.ПутьКИсходникам.Length - 1);
-                    bool служебныйФайл = !словарСлужебныхФайлов.ContainsKey(имяФайла.ToUpper());
-                    if (служебныйФайл)
+                    if (!словарСлужебныхФайлов.ContainsKey(имяФайла.ToUpper()))
                         ба.ДобавитьФайл(Path.Combine(каталогМодуля,локальныйПуть), файл);
 
                     if (ПриАрхивацииСледующегоФайла != null)
@@ -147,7 +146,7 @@ namespace VelroNo
                 Directory.CreateDirectory(каталог);
 
             УпаковатьБарсАрхив упаковка = new УпаковатьБарсАрхив();
-            упаковка.Упаковать(файлРезультата, ба, (Константы.Алгоритм)1);
+            упаковка.Упаковать(файлРезультата, ба, Константы.Алгоритм.GZip);
             foreach (string файлВерсии in файлыВерсий)
                 File.Delete(файлВерсии);
         }
@@ -188,8 +187,8 @@ namespace VelroNo
             XmlElement xpВерсия = xd.CreateElement("Версия");
             xd.AppendChild(xpВерсия);
 
-            XmlDeclaration ss = xd.CreateXmlDeclaration("1.0", "UTF-8", "yes");
-            xd.InsertBefore(ss, xpВерсия);
+            XmlDeclaration объявление = xd.CreateXmlDeclaration("1.0", "UTF-8", "yes");
+            xd.InsertBefore(объявление, xpВерсия);
 
             XmlElement xpОсновная = xd.CreateElement("Основная");
             xpОсновная.InnerText = модуль.СтаршаяВерсия + "." + модуль.МладшаяВерсия;
