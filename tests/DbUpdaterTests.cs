@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Загрузчик папки клиента в &lt;схема&gt;.BELVINIX_SOURCE (006) на заглушке сервера БД
+    /// Загрузчик папки клиента в &lt;схема&gt;.BELVINIX_SOURCE на заглушке сервера БД
     /// (её запускает команда тестов: bash stubs/oracle-server/server.sh start)
     /// </summary>
     public class DbUpdaterTests : IDisposable
@@ -109,16 +109,16 @@ namespace Tests
         }
 
         [Fact]
-        public void J25_ЗагрузкаПапкиКлиента()
+        public void ЗагрузкаПапкиКлиента()
         {
-            НоваяСхема("DBU_J25", false);
+            НоваяСхема("DBU_UPLOAD", false);
             var параметры = new UpdateParamsFileHandler();
             параметры.RegisterMasks("*.exe, *.xml");
             параметры.SaveTo(клиент);
 
-            Загрузить("DBU_J25", false);
+            Загрузить("DBU_UPLOAD", false);
 
-            var строки = Строки("DBU_J25");
+            var строки = Строки("DBU_UPLOAD");
             Assert.False(File.Exists(Path.Combine(клиент, UpdateParamsFileHandler.FileName)));
             Assert.Equal(3, объявлено);
             Assert.Equal(new[] { "БарсКлиент.exe", "Версия.Zalnovel", "Отчёты.bp2" }, загруженные.OrderBy(ф => ф, StringComparer.Ordinal));

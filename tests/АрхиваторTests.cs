@@ -9,7 +9,7 @@ using Zalnovel.Архиватор;
 namespace Tests
 {
     /// <summary>
-    /// Архив .bp2: упаковка, чтение описания, распаковка (002)
+    /// Архив .bp2: упаковка, чтение описания, распаковка
     /// </summary>
     public class АрхиваторTests : IDisposable
     {
