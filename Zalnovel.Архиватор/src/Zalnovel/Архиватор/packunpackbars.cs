@@ -98,7 +98,7 @@ namespace Zalnovel.Архиватор
 		private Int32 ЗаписатьЗаголовок()
 		{
 			Int32 Возврат = 0;
-			Byte[] ТекстПрефикса = System.Text.Encoding.ASCII.GetBytes("BELVINIX ARCHIVE");
+			Byte[] ТекстПрефикса = System.Text.Encoding.ASCII.GetBytes(Префикс);
 			Возврат += ЗаписьЧтениеБайтов.ЗаписатьБайты(ПотокАрхива, ТекстПрефикса, true);
 			Возврат += ЗаписьЧтениеБайтов.ЗаписатьБайты(ПотокАрхива, Архив.версияАрхиватора, true);
 			ПотокАрхива.WriteByte((Byte) алгоритм);
@@ -426,12 +426,12 @@ namespace Zalnovel.Архиватор
 		/// </summary>
 		private void ПроверитьПрефиксФайла()
 		{
-			Int32 Пофикс = System.Text.Encoding.ASCII.GetByteCount("BELVINIX ARCHIVE");
+			Int32 Пофикс = System.Text.Encoding.ASCII.GetByteCount(Префикс);
 			ПотокАрхива.Seek(0, SeekOrigin.Begin);
 			var Буфер = new Byte[Пофикс];
 			ЗаписьЧтениеБайтов.ПрочитатьБайты(ПотокАрхива, Буфер, Пофикс);
 			var БайтПрефикса = System.Text.Encoding.ASCII.GetString(Буфер);
-			if (БайтПрефикса != "BELVINIX ARCHIVE")
+			if (БайтПрефикса != Префикс)
 			{
 				throw new Exception("Не верный формат файла");
 			}
