@@ -73,7 +73,7 @@ namespace Zalnovel.Архиватор
             var Результат = new MemoryStream();
             using (var ФайлИсточник = File.OpenRead(файл.ПутьКФайлу))
 			{
-			    var Упаковщик = (Stream) null;
+			    Stream Упаковщик = null;
 					switch (алгоритм)
 					{
 						case Алгоритм.GZip:
@@ -311,7 +311,7 @@ namespace Zalnovel.Архиватор
                     {
                         oldfile = new FileInfo(oldpath);
                     }
-                    if ((oldfile != null) && (!string.Equals(BelvinixArchiveUtils.GetFileCrc(newfile.FullName, null), BelvinixArchiveUtils.GetFileCrc(oldfile.FullName, null))))
+                    if ((oldfile != null) && (!string.Equals(BelvinixArchiveUtils.GetFileCrc(newfile.FullName), BelvinixArchiveUtils.GetFileCrc(oldfile.FullName))))
                     {
                         File.SetAttributes(newfile.FullName, FileAttributes.Normal);
                         File.Copy(newfile.FullName, oldfile.FullName, true);
