@@ -386,7 +386,7 @@ namespace Zalnovel.Архиватор
 					if (!Directory.Exists(КаталогФайла)){
 						Directory.CreateDirectory(КаталогФайла);
 					}
-					using (var Файл1 = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write))
+					using (var ПотокФайла = new FileStream(путьКФайлу, FileMode.Create, FileAccess.Write))
 					{
 						using (var Буфер = new MemoryStream())
 						{
@@ -402,10 +402,10 @@ namespace Zalnovel.Архиватор
 								//распаковываем в поток
 								БуферЧтения = new Byte[Файл.РазмерФайла];
 								ЗаписьЧтениеБайтов.ПрочитатьБайты(Распаковщик, БуферЧтения, Файл.РазмерФайла);
-								Файл1.Write(БуферЧтения, 0, Файл.РазмерФайла);
+								ПотокФайла.Write(БуферЧтения, 0, Файл.РазмерФайла);
 							}
 						}
-						Файл1.Close();
+						ПотокФайла.Close();
 					}
 				}
 			}
@@ -426,12 +426,12 @@ namespace Zalnovel.Архиватор
 		/// </summary>
 		private void ПроверитьПрефиксФайла()
 		{
-			Int32 Пофикс = System.Text.Encoding.ASCII.GetByteCount(Префикс);
+			Int32 ДлинаПрефикса = System.Text.Encoding.ASCII.GetByteCount(Префикс);
 			ПотокАрхива.Seek(0, SeekOrigin.Begin);
-			var Буфер = new Byte[Пофикс];
-			ЗаписьЧтениеБайтов.ПрочитатьБайты(ПотокАрхива, Буфер, Пофикс);
-			var БайтПрефикса = System.Text.Encoding.ASCII.GetString(Буфер);
-			if (БайтПрефикса != Префикс)
+			var Буфер = new Byte[ДлинаПрефикса];
+			ЗаписьЧтениеБайтов.ПрочитатьБайты(ПотокАрхива, Буфер, ДлинаПрефикса);
+			var ПрочитанныйПрефикс = System.Text.Encoding.ASCII.GetString(Буфер);
+			if (ПрочитанныйПрефикс != Префикс)
 			{
 				throw new Exception("Не верный формат файла");
 			}
