@@ -337,7 +337,7 @@ namespace PrivaRa.DbUpdater
             // "\Сервер\ИсходныеТексты\", "C:\W\Сервер\ИсходныеТексты\Отчёты.bp2" gives a doubled
             // backslash before the remainder. For top-level files the prefix is empty, so
             // "C:\W\a.dll" gives "\a.dll".
-            var crc = BelvinixArchiveUtils.GetFileCrc(path, null);
+            var crc = BelvinixArchiveUtils.GetFileCrc(path);
             return new WinClientFileInfo
             {
                 Version = System.Diagnostics.FileVersionInfo.GetVersionInfo(path).FileVersion,
