@@ -271,11 +271,11 @@ namespace PrivaRa.DbUpdater
             {
                 // In the archive branch the version file is uploaded as a separate row, and its
                 // Version is overwritten with a SHA-1 checksum in place of a file version.
-                var version1 = Path.Combine(baseDirectory, Constants.BelvinixVersionFileName);
-                if (File.Exists(version1))
+                var versionFilePath = Path.Combine(baseDirectory, Constants.BelvinixVersionFileName);
+                if (File.Exists(versionFilePath))
                 {
-                    var fileInfo = GetBelvinixFileInfo(version1, rootDirectory, СерверИсходныеТекстыFolder);
-                    fileInfo.Version = BelvinixArchiveUtils.GetFileCrc(version1, SHA1.Create());
+                    var fileInfo = GetBelvinixFileInfo(versionFilePath, rootDirectory, СерверИсходныеТекстыFolder);
+                    fileInfo.Version = BelvinixArchiveUtils.GetFileCrc(versionFilePath, SHA1.Create());
                     avaliableFiles.Add(fileInfo);
                 }
             }
@@ -330,7 +330,7 @@ namespace PrivaRa.DbUpdater
         /// <param name="path">Полный путь к файлу</param>
         /// <param name="rootDirecotry">Корневой каталог</param>
         /// <returns>Информацию о файле</returns>
-        private WinClientFileInfo GetBelvinixFileInfo(string path, string rootDirecotry, string baseDirectory)
+        private WinClientFileInfo GetBelvinixFileInfo(string path, string rootDirecotry, string serverPathPrefix)
         {
             // ServerPath is the prefix plus path with the rootDirecotry characters removed, so
             // path must start with rootDirecotry. For root "C:\W" and prefix
@@ -342,7 +342,7 @@ namespace PrivaRa.DbUpdater
             {
                 Version = System.Diagnostics.FileVersionInfo.GetVersionInfo(path).FileVersion,
                 FilePath = path,
-                ServerPath = baseDirectory + path.Remove(0, rootDirecotry.Length),
+                ServerPath = serverPathPrefix + path.Remove(0, rootDirecotry.Length),
                 FileName = Path.GetFileName(path),
                 Crc = crc
             };
